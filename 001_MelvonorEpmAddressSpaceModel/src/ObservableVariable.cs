@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Melvonor.Epm.AddressSpaceModel
+{
+    /// <summary>
+    /// Pushes each new DataValue to its subscribers. Subscribers are not serialized and start
+    /// empty.
+    /// </summary>
+    [DataContract(Name = "ObservableVariable")]
+    public class ObservableVariable<T> : Variable<T>, IObservable<DataValue>
+    {
+        private IList<IObserver<DataValue>> m_observers;
+
+        public ObservableVariable()
+        {
+        }
+
+        public ObservableVariable(DataValue value)
+            : base(value)
+        {
+        }
+
+        public ObservableVariable(T value)
+            : base(value)
+        {
+        }
+
+        public ObservableVariable(T value, Status status, DateTime sourceTimestamp, DateTime serverTimestamp)
+            : base(value, status, sourceTimestamp, serverTimestamp)
+        {
+        }
+
+        protected override void OnValueChanged(DataValue oldValue, DataValue newValue)
+        {
+            OnNext(newValue);
+        }
+
+        public IDisposable Subscribe(IObserver<DataValue> observer)
+        {
+            if (m_observers == null)
+            {
+                m_observers = new List<IObserver<DataValue>>();
+            }
+
+            m_observers.Add(observer);
+
+            // Disposing the returned handle removes one registration of this observer.
+            return Disposable.Create(() => m_observers.Remove(observer));
+        }
+
+        private void OnNext(DataValue value)
+        {
+            if (m_observers == null)
+            {
+                return;
+            }
+
+            // An observer that subscribes or unsubscribes during notification changes the list
+            // being enumerated, and List throws on that.
+            foreach (IObserver<DataValue> observer in m_observers)
+            {
+                observer.OnNext(value);
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+namespace Melvonor.Epm.Common.Queries
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    ///  Define a query engine that returns that maximum value in an Interval.
+    /// </summary>
+    public class MaxQueryEngine : CalculatorQueryEngine
+    {
+        private QueryDataValue m_maxValue;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MaxQueryEngine"/> class.
+        /// </summary>
+        /// <param name="identity">The tag identity</param>
+        /// <param name="details">The History READ details for the Interval and aggregation configuration.</param>
+        public MaxQueryEngine(EpmNodeId identity, ReadProcessedDetails details)
+            : base(identity, details)
+        {
+        }
+
+        /// <summary>
+        /// Only samples with good quality and a valid value are considered. Dropped samples do not
+        /// change the result's quality.
+        /// </summary>
+        protected override void OnValueChanged(QueryDataValue value)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException("value");
+            }
+
+            if (!StatusCode.IsGood(value.Value.Quality)
+                || !IsValidValue(value.Value.Value))
+            {
+                return;
+            }
+
+            // The strict comparison keeps the first of equal maxima.
+            if ((this.m_maxValue != null && GetValue(value) > GetValue(this.m_maxValue))
+                || this.m_maxValue == null)
+            {
+                this.m_maxValue = value.Clone();
+            }
+        }
+
+        protected override IEnumerable<QueryDataValue> Flush()
+        {
+            // The result is always stamped with the interval timestamp, whatever sample held the
+            // maximum.
+            this.Value.Value.SourceTimestamp = this.CurrentTimestamp;
+            this.Value.Value.ServerTimestamp = this.CurrentTimestamp;
+
+            if (this.m_maxValue != null)
+            {
+                // This quality passed the IsGood test, so a found maximum always reports a good
+                // code.
+                this.Value.Value.Quality = this.m_maxValue.Value.Quality;
+                this.Value.Value.Value = this.m_maxValue.Value.Value;
+            }
+            else
+            {
+                // No values received
+                this.Value.Value.Value = null;
+                this.Value.Value.Quality = StatusCodes.BadNoData;
+            }
+
+            yield return this.Value;
+
+            // Runs only when the enumerator is advanced past the yielded value.
+            this.m_maxValue = null;
+        }
+
+        protected override ValidDataTypes ValidDataType
+        {
+            get
+            {
+                return ValidDataTypes.Numeric;
+            }
+        }
+    }
+}
