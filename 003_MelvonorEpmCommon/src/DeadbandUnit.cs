@@ -1,6 +1,5 @@
 namespace Melvonor.Epm.Common
 {
-    using Melvonor.Epm.Layers.EpmGeneric.StatusInformation;
 
     /// <summary>
     /// Deadband unit values

@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.DirectoryServices;
 using System.Diagnostics.CodeAnalysis;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Messaging;
 
 namespace Melvonor.Epm.Common
 {

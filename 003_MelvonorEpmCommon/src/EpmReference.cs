@@ -1,5 +1,4 @@
 using System;
-using Melvonor.Epm.CommonForServer;
 using System.Runtime.Serialization;
 
 namespace Melvonor.Epm.Common

@@ -1,5 +1,4 @@
 using System;
-using System.Data.Linq;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
