@@ -91,6 +91,15 @@ namespace Melvonor.Epm.AddressSpaceModel
 
         private static Status s_good = new Status(0u);
 
+        public static readonly Status BadAttributeIdInvalid = new Status(0x80350000u);
+        public static readonly Status BadBrowseNameDuplicated = new Status(0x80610000u);
+        public static readonly Status BadDuplicateReferenceNotAllowed = new Status(0x80660000u);
+        public static readonly Status BadHistoryOperationUnsupported = new Status(0x80720000u);
+        public static readonly Status BadInvalidArgument = new Status(0x80AB0000u);
+        public static readonly Status BadEventIdUnknown = new Status(0x809A0000u);
+        public static readonly Status BadConditionBranchAlreadyAcked = new Status(0x80CF0000u);
+        public static readonly Status BadConditionBranchAlreadyConfirmed = new Status(0x80D00000u);
+
         /// <summary>
         /// Returns true if the top two bits represent the good severity.
         /// </summary>

@@ -15,7 +15,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         /// This code is fixed per type and shared by all instances, so callers can tell failures
         /// apart by status as well as by type.
         /// </summary>
-        private static readonly Status s_status = StatusCodes.s_badAttributeIdInvalid;
+        private static readonly Status s_status = Status.BadAttributeIdInvalid;
 
         public BadAttributeException() : 
             base(s_status)
@@ -23,7 +23,7 @@ namespace Melvonor.Epm.AddressSpaceModel
 
         public BadAttributeException(string message) 
             :
-            base(message)
+            base(message, s_status)
         { }
 
         public BadAttributeException(string message, Exception inner) :
@@ -50,7 +50,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         /// <summary>
         /// All three public constructors pass this duplicate-browse-name code to the base.
         /// </summary>
-        private static readonly Status s_status = StatusCodes.s_badBrowseNameDuplicated;
+        private static readonly Status s_status = Status.BadBrowseNameDuplicated;
 
         public BadBrowseNameDuplicatedException():
             base(s_status)
@@ -84,7 +84,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         /// <summary>
         /// All three public constructors pass this duplicate-reference code to the base.
         /// </summary>
-        private static readonly Status s_status = StatusCodes.s_badDuplicateReferenceNotAllowed;
+        private static readonly Status s_status = Status.BadDuplicateReferenceNotAllowed;
 
         public BadDuplicateReferenceNotAllowedException() :
             base(s_status)
@@ -116,7 +116,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         /// <summary>
         /// This code is fixed for the type, and all three public constructors pass it to the base.
         /// </summary>
-        private static readonly Status s_status = StatusCodes.s_badHistoryOperationUnsupported;
+        private static readonly Status s_status = Status.BadHistoryOperationUnsupported;
 
         public BadHistoryOperationUnsupportedException() :
             base(s_status)

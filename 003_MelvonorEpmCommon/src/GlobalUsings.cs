@@ -1,0 +1,1 @@
+global using StatusCode = Melvonor.Epm.AddressSpaceModel.Status;
