@@ -24,7 +24,7 @@ namespace Melvonor.Epm.Common
 
         public static void LogDebug(this ILogger logger, string moduleName, string msg)
         {
-            logger.Log(LogCategory.Debug, moduleName, msg);
+            logger.Log(LogCategory.DebugInfo, moduleName, msg);
         }
 
         /// <summary>
