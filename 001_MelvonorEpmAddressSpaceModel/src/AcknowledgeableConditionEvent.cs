@@ -14,13 +14,13 @@ namespace Melvonor.Epm.AddressSpaceModel
         [DataMember(Name = "ConfirmedState", Order = 1)]
         private TwoStateVariable m_confirmedState;
 
-        protected AcknowledgeableConditionEvent(IEventNotifier notifier, NodeIdentifier sourceNode,
+        protected AcknowledgeableConditionEvent(IEventNotifier<IConditionEvent> notifier, NodeIdentifier sourceNode,
             ushort severity, LocalizedText message)
             : base(notifier, sourceNode, severity, message)
         {
             m_ackedState =
-                new TwoStateVariable(LocalizationService.Get(LocalizationKey.Acked),
-                    LocalizationService.Get(LocalizationKey.Unacked), false);
+                new TwoStateVariable(LocalizationService.Get(LocalizationKey.Acknowledged),
+                    LocalizationService.Get(LocalizationKey.Unacknowledged), false);
             m_confirmedState =
                 new TwoStateVariable(LocalizationService.Get(LocalizationKey.Confirmed),
                     LocalizationService.Get(LocalizationKey.Unconfirmed), false);

@@ -12,7 +12,7 @@ namespace Melvonor.Epm.AddressSpaceModel
     [DataContract(Name = "ConditionEvent")]
     public abstract class ConditionEvent: BaseEvent, IConditionEvent
     {
-        private IEventNotifier m_notifier = null;
+        private IEventNotifier<IConditionEvent> m_notifier = null;
         private ConditionVariableObserver m_conditionObserver = null;
         /// <summary>
         /// The dictionary is built only on first access, and Lazy's default thread-safe mode
@@ -57,7 +57,7 @@ namespace Melvonor.Epm.AddressSpaceModel
 
         [SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
         protected ConditionEvent(
-            IEventNotifier notifier, 
+            IEventNotifier<IConditionEvent> notifier, 
             NodeIdentifier sourceNode, 
             ushort severity, 
             LocalizedText message) : base(sourceNode,severity,message)

@@ -8,6 +8,8 @@ namespace Melvonor.Epm.AddressSpaceModel
     {
         public static readonly string Acknowledged = "Condition.Acknowledged";
         public static readonly string Unacknowledged = "Condition.Unacknowledged";
+        public static readonly string Confirmed = "Condition.Confirmed";
+        public static readonly string Unconfirmed = "Condition.Unconfirmed";
         public static readonly string Disabled = "Condition.Disabled";
         public static readonly string Enabled = "Condition.Enabled";
         public static readonly string EngUnits = "EngUnits";

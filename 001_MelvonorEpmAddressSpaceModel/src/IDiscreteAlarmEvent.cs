@@ -1,0 +1,9 @@
+namespace Melvonor.Epm.AddressSpaceModel
+{
+    /// <summary>
+    /// An alarm condition on a discrete input.
+    /// </summary>
+    public interface IDiscreteAlarmEvent : IAlarmConditionEvent
+    {
+    }
+}

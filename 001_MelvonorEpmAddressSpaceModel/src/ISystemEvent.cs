@@ -1,0 +1,9 @@
+namespace Melvonor.Epm.AddressSpaceModel
+{
+    /// <summary>
+    /// An event raised by the server itself.
+    /// </summary>
+    public interface ISystemEvent : IBaseEvent
+    {
+    }
+}
