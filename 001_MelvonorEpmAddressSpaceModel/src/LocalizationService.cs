@@ -11,11 +11,11 @@ namespace Melvonor.Epm.AddressSpaceModel
         private static readonly ResourceManager s_resources = new ResourceManager(typeof(LocalizationService));
 
         /// <summary>
-        /// A key missing from the resource gives the key itself as the text.
+        /// The text of the key in the resource.
         /// </summary>
         public static LocalizedText Get(string key)
         {
-            return new LocalizedText(s_resources.GetString(key) ?? key);
+            return new LocalizedText(s_resources.GetString(key));
         }
     }
 }
