@@ -142,19 +142,19 @@ namespace Melvonor.Epm.Common
         {
             get
             {
-                return ((m_flags & (byte)StatusCodeFlags.FirstData) == (byte)StatusCodeFlags.FirstData);
+                return ((m_flags & (byte)DataValueFlags.IsFirst) == (byte)DataValueFlags.IsFirst);
             }
             set
             {
                 if (value)
                 {
-                    m_flags |= (byte)StatusCodeFlags.FirstData;
+                    m_flags |= (byte)DataValueFlags.IsFirst;
                 }
                 else
                 {
                     // The complement has to be cast back to byte so the compound AND stays within
                     // m_flags.
-                    m_flags &= (byte)~StatusCodeFlags.FirstData;
+                    m_flags &= (byte)~DataValueFlags.IsFirst;
                 }
             }
         }
@@ -163,17 +163,17 @@ namespace Melvonor.Epm.Common
         {
             get
             {
-                return ((m_flags & (byte)StatusCodeFlags.OutOfOrderData) == (byte)StatusCodeFlags.OutOfOrderData);
+                return ((m_flags & (byte)DataValueFlags.IsOutOfOrder) == (byte)DataValueFlags.IsOutOfOrder);
             }
             set
             {
                 if (value)
                 {
-                    m_flags |= (byte)StatusCodeFlags.OutOfOrderData;
+                    m_flags |= (byte)DataValueFlags.IsOutOfOrder;
                 }
                 else
                 {
-                    m_flags &= (byte)~StatusCodeFlags.OutOfOrderData;
+                    m_flags &= (byte)~DataValueFlags.IsOutOfOrder;
                 }
             }
         }
@@ -182,17 +182,17 @@ namespace Melvonor.Epm.Common
         {
             get
             {
-                return ((m_flags & (byte)StatusCodeFlags.ArtificialData) == (byte)StatusCodeFlags.ArtificialData);
+                return ((m_flags & (byte)DataValueFlags.IsArtificial) == (byte)DataValueFlags.IsArtificial);
             }
             set
             {
                 if (value)
                 {
-                    m_flags |= (byte)StatusCodeFlags.ArtificialData;
+                    m_flags |= (byte)DataValueFlags.IsArtificial;
                 }
                 else
                 {
-                    m_flags &= (byte)~StatusCodeFlags.ArtificialData;
+                    m_flags &= (byte)~DataValueFlags.IsArtificial;
                 }
             }
         }
@@ -201,17 +201,17 @@ namespace Melvonor.Epm.Common
         {
             get
             {
-                return ((m_flags & (byte)StatusCodeFlags.DeletedData) == (byte)StatusCodeFlags.DeletedData);
+                return ((m_flags & (byte)DataValueFlags.IsDeleted) == (byte)DataValueFlags.IsDeleted);
             }
             set
             {
                 if (value)
                 {
-                    m_flags |= (byte)StatusCodeFlags.DeletedData;
+                    m_flags |= (byte)DataValueFlags.IsDeleted;
                 }
                 else
                 {
-                    m_flags &= (byte)~StatusCodeFlags.DeletedData;
+                    m_flags &= (byte)~DataValueFlags.IsDeleted;
                 }
             }
         }

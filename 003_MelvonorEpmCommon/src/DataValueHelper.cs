@@ -432,7 +432,7 @@ namespace Melvonor.Epm.Common
                 // mismatch.
                 if (dataValue.Value == null)
                 {
-                    dataValue.Quality = StatusCodeHelper.FromCode(StatusCodes.BadTypeMismatch);
+                    dataValue.Quality = StatusCodes.BadTypeMismatch;
                     continue;
                 }
 
@@ -466,17 +466,45 @@ namespace Melvonor.Epm.Common
                         // For a tag type with no case here, the value becomes its text form and is
                         // flagged as a mismatch.
                         default:
-                            dataValue.Quality = StatusCodeHelper.FromCode(StatusCodes.BadTypeMismatch);
+                            dataValue.Quality = StatusCodes.BadTypeMismatch;
                             dataValue.Value = dataValue.Value.ToString();
                             break;
                     }
                 }
                 catch (SystemException)
                 {
-                    dataValue.Quality = StatusCodeHelper.FromCode(StatusCodes.BadTypeMismatch);
+                    dataValue.Quality = StatusCodes.BadTypeMismatch;
                     // bad luck, but will go on with next
                 }
             }
+        }
+        #endregion
+
+        #region TypeCode
+        /// <summary>
+        /// The one-byte value tags of the binary format. Names shared with System.TypeCode keep its
+        /// numbers; Guid, ByteArray and TimeSpan follow String. Values already written use these
+        /// numbers, so they must not change.
+        /// </summary>
+        private enum TypeCode : byte
+        {
+            Empty = 0,
+            Boolean = 3,
+            SByte = 5,
+            Byte = 6,
+            Int16 = 7,
+            UInt16 = 8,
+            Int32 = 9,
+            UInt32 = 10,
+            Int64 = 11,
+            UInt64 = 12,
+            Single = 13,
+            Double = 14,
+            DateTime = 16,
+            String = 18,
+            Guid = 19,
+            ByteArray = 20,
+            TimeSpan = 21
         }
         #endregion
     }

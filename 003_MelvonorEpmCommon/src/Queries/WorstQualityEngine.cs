@@ -43,7 +43,7 @@ namespace Melvonor.Epm.Common.Queries
             if (m_worstQuality.HasValue)
             {
                 Value.Value.Quality = StatusCodes.GoodCode;
-                Value.Value.Value = (int)StatusCodeHelper.GetCode(m_worstQuality.Value);
+                Value.Value.Value = (int)m_worstQuality.Value.Code;
             }
             else
             {
