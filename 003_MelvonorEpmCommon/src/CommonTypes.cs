@@ -12,8 +12,8 @@ namespace Melvonor.Epm.Common
     /// </summary>
     [XmlInclude(typeof(TimeInterval))]
     [XmlInclude(typeof(RecentPeriod))]
-    [DataContractAttribute(Namespace = EpmEngineNamespaces.Types)]
-    [XmlRoot("DatasetPeriod", Namespace = EpmEngineNamespaces.Types)]
+    [DataContractAttribute(Namespace = EpmNamespaces.EpmXsd)]
+    [XmlRoot("DatasetPeriod", Namespace = EpmNamespaces.EpmXsd)]
     [KnownType(typeof(RecentPeriod))]
     [KnownType(typeof(TimeInterval))]
     public abstract class DatasetPeriod : ICloneable
@@ -70,7 +70,7 @@ namespace Melvonor.Epm.Common
     /// Dataset definition: its period plus the list of fields. New instances start with a
     /// RecentPeriod and an empty field list.
     /// </summary>
-    [DataContractAttribute(Name = "DatasetData", Namespace = EpmEngineNamespaces.Types)]
+    [DataContractAttribute(Name = "DatasetData", Namespace = EpmNamespaces.EpmXsd)]
     public class DatasetData
     {
         [DataMember(Name = "Period", Order = 0)]

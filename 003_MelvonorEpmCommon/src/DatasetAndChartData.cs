@@ -7,7 +7,7 @@ namespace Melvonor.Epm.Common
   /// <summary>
   /// This class combines study dataset and chart information
   /// </summary>
-  [DataContract(Name = "DatasetAndChartData", Namespace = Types.Namespace)]
+  [DataContract(Name = "DatasetAndChartData", Namespace = EpmNamespaces.EpmXsd)]
   public class DatasetAndChartData
   {
     #region Constants / readonly fields

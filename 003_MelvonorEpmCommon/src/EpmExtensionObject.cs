@@ -12,8 +12,8 @@ namespace Melvonor.Epm.Common
     /// Text payload stored in XML as Base64 along with an MD5 hash of its UTF-8 bytes, split into
     /// two 64-bit halves so that changes can be detected on load.
     /// </summary>
-    [DataContract(Name = "EpmExtensionObject", Namespace = EpmEngineNamespaces.Types)]
-    [XmlRoot(ElementName = "EpmExtensionObject", Namespace = EpmEngineNamespaces.Types)]
+    [DataContract(Name = "EpmExtensionObject", Namespace = EpmNamespaces.EpmXsd)]
+    [XmlRoot(ElementName = "EpmExtensionObject", Namespace = EpmNamespaces.EpmXsd)]
     public class EpmExtensionObject
     {
         #region Private fields

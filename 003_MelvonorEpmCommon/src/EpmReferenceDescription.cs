@@ -13,7 +13,7 @@ namespace Melvonor.Epm.Common
         /// direction, class or type definition.
         /// </summary>
         [Serializable]
-	[DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+	[DataContract(Namespace = EpmNamespaces.EpmXsd)]
 	public class EpmReferenceDescription
 	{
 		/// <summary>
