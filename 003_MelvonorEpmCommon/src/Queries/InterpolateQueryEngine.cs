@@ -299,9 +299,9 @@ namespace Melvonor.Epm.Common.Queries
     private void UpdateQualityControl()
     {
       //Clean old bad values timestamp data
-      while (m_badValuesTimestamp.Count > 0 && m_firstValue != null)
+      while (m_badValuesTimestamp.Count > 0 && m_beforeInterval != null)
       {
-        if (m_badValuesTimestamp[0] < m_firstValue.Value.SourceTimestamp)
+        if (m_badValuesTimestamp[0] < m_beforeInterval.Value.SourceTimestamp)
         {
           m_badValuesTimestamp.RemoveAt(0);
         }
@@ -312,9 +312,9 @@ namespace Melvonor.Epm.Common.Queries
       }
 
       //Clean old firts values timestamp data
-      while (m_firstValuesTimestamp.Count > 0 && m_firstValue != null)
+      while (m_firstValuesTimestamp.Count > 0 && m_beforeInterval != null)
       {
-        if (m_firstValuesTimestamp[0] < m_firstValue.Value.SourceTimestamp)
+        if (m_firstValuesTimestamp[0] < m_beforeInterval.Value.SourceTimestamp)
         {
           m_firstValuesTimestamp.RemoveAt(0);
         }

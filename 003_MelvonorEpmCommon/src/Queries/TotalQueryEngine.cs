@@ -74,7 +74,7 @@ namespace Melvonor.Epm.Common.Queries
                 }
                 else //we don't have any value in the interval but a good end bound, set total to zero
                 {
-                    Value.Value.Value = 0;
+                    Value.Value.Value = 0d;
                     Value.Value.Quality = StatusCodes.GoodCode;
                 }
             }
