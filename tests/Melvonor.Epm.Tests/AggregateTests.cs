@@ -79,8 +79,9 @@ namespace Melvonor.Epm.Tests
         [Fact]
         public void J15b_Min()
         {
-            Check(Run(new MinQueryEngine(Id, Details(3)), TagType.Double, MinMaxValues),
-                (0, 3, Good), (10, null, NoData), (20, 7, Good));
+            List<TagValue> results = Run(new MinQueryEngine(Id, Details(3)), TagType.Double, MinMaxValues);
+            Check(results, (0, 3, Good), (10, null, NoData), (20, 7, Good));
+            Assert.Equal(TagType.Double, results[0].TagType);
         }
 
         [Fact]

@@ -56,6 +56,7 @@ namespace Melvonor.Epm.Common.Queries
             {
                 // This quality passed the IsGood test, so a found maximum always reports a good
                 // code.
+                this.Value.ValueType = this.m_maxValue.ValueType;
                 this.Value.Value.Quality = this.m_maxValue.Value.Quality;
                 this.Value.Value.Value = this.m_maxValue.Value.Value;
             }

@@ -56,6 +56,7 @@ namespace Melvonor.Epm.Common.Queries
             {
                 // This quality passed the IsGood test, so a found minimum always reports a good
                 // code.
+                this.Value.ValueType = this.m_minValue.ValueType;
                 this.Value.Value.Quality = this.m_minValue.Value.Quality;
                 this.Value.Value.Value = this.m_minValue.Value.Value;
             }
