@@ -36,7 +36,7 @@ namespace Melvonor.Epm.AddressSpaceModel
             }
             else
             {
-                nodeId = new NodeIdentifier(nodeId, typeNode.NodeId.NamespaceIndex);
+                nodeId = nodeId.ToNamespace(typeNode.NodeId.NamespaceIndex);
             }
 
             // try the node on the variable type definition.

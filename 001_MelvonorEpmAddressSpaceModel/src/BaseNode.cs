@@ -264,8 +264,7 @@ namespace Melvonor.Epm.AddressSpaceModel
 
                 case NodeAttribute.WriteMask: return new DataValue(WriteMask);
                 case NodeAttribute.UserWriteMask: return new DataValue(UserWriteMask);
-                // This always reads false, even when the EventNotifier property has flags set.
-                case NodeAttribute.EventNotifier: return new DataValue(false);
+                case NodeAttribute.EventNotifier: return new DataValue(EventNotifier);
 
                 // User access level is reported the same as access level; no per-user rules are
                 // applied here.
@@ -292,8 +291,8 @@ namespace Melvonor.Epm.AddressSpaceModel
                 return true;
             }
 
-            // check if returned reference derives from the requested reference type id.
-            if (includeSubtypes && ReferenceHierarchy.Instance.IsDerivedFrom(referenceTypeId, browsedReferenceTypeId))
+            // check if the browsed reference type derives from the requested reference type id.
+            if (includeSubtypes && ReferenceHierarchy.Instance.IsDerivedFrom(browsedReferenceTypeId, referenceTypeId))
             {
                 return true;
             }

@@ -28,7 +28,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         /// </summary>
         public static LocalizedText Null { get { return s_null; } }
 
-        public string Text { get { return m_text; } }
+        public string Text { get { return m_text; } set { m_text = value; } }
 
         public static implicit operator LocalizedText(string text)
         {

@@ -660,6 +660,9 @@ namespace Melvonor.Epm.AddressSpaceModel
                 default:
                     throw new InvalidOperationException();
             }
+
+            // Moves past the element, so the serializer reads on from the next one.
+            reader.Skip();
         }
 
         /// <summary>
