@@ -102,9 +102,9 @@ namespace Melvonor.Epm.Common
 
         private void Init(AggregateType calculateType, TimeSpan sampleInterval)
         {
-            // AggregateType.None is rejected here and in the CalculateType setter, so m_type is
-            // never None after construction or assignment.
-            if (calculateType == AggregateType.None)
+            // AggregateType.Unspecified is rejected here and in the CalculateType setter, so m_type is
+            // never Unspecified after construction or assignment.
+            if (calculateType == AggregateType.Unspecified)
             {
                 throw new ArgumentException("Invalid calculate type!");
             }
@@ -234,7 +234,7 @@ namespace Melvonor.Epm.Common
         public static bool HasSingleTimestamp(AggregateType calculateType)
         {
             // Trend, Interpolative and TimeAverage return false; every other aggregate, including
-            // None, returns true.
+            // Unspecified, returns true.
             switch (calculateType)
             {
                 case AggregateType.Trend:
@@ -254,7 +254,7 @@ namespace Melvonor.Epm.Common
             get { return m_type; }
             set
             {
-                if (value == AggregateType.None)
+                if (value == AggregateType.Unspecified)
                 {
                     throw new ArgumentException("Invalid calculate mode type");
                 }

@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using Melvonor.Epm.Deprecated;
 
 namespace Melvonor.Epm.Common
 {
