@@ -179,6 +179,14 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(new NodeIdentifier(9u, 3), Assert.Single(fromQuery.Fields).Identity);
             Assert.Equal(new CalculateMode(AggregateType.Maximum, TimeSpan.FromMinutes(1)), fromQuery.Fields[0].Mode);
 
+            var table = new InputTable(new SerializableNodeSet(), new[] { "a", "b" }, new[] { true, false }, null, null, new object[] { 1.5, "x" });
+            InputTable tableRead = InputTable.FromXml(table.ToXml());
+            Assert.Equal(table.Symbols, tableRead.Symbols);
+            Assert.Equal(table.MonitorChanges, tableRead.MonitorChanges);
+            Assert.Equal(table.TestValues, tableRead.TestValues);
+            Assert.Equal(new[] { 1, 1 }, tableRead.BufferSize);
+            Assert.Equal(new object[] { null, null }, tableRead.InitialValues);
+
             Assert.Empty(DatasetData.FromXml(null).Fields);
             Assert.Equal(string.Empty, DatasetAndChartData.FromXml("").Chart);
         }
