@@ -61,7 +61,7 @@ namespace Melvonor.Epm.Common
             {
                 // With an error set, "Read failed" and InvalidArgument give "Read failed, Error:
                 // InvalidArgument".
-                if (this.Error == CollectorError.None)
+                if (this.Error == CollectorError.Undefined)
                 {
                     return base.Message;
                 }

@@ -141,12 +141,12 @@ namespace Melvonor.Epm.Common
 
             if (obj is Color)
             {
-                return ((Color)obj).Value.CompareTo(this.Value);
+                return this.Value.CompareTo(((Color)obj).Value);
             }
 
             if (obj is int)
             {
-                return ((int)obj).CompareTo(this.Value);
+                return this.Value.CompareTo((int)obj);
             }
 
             // Any other type, including null, compares as unequal.

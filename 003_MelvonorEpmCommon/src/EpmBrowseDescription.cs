@@ -11,7 +11,7 @@ namespace Melvonor.Epm.Common
 	/// An object that describes a browse operation on the EpmServer Address Space.
 	/// </summary>
 	[Serializable]
-	[DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+	[DataContract(Namespace = EpmNamespaces.EpmXsd)]
 	public class EpmBrowseDescription
 	{
 		/// <summary>

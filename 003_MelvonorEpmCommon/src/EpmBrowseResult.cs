@@ -12,7 +12,7 @@ namespace Melvonor.Epm.Common
         /// References is marked XmlIgnore, so an XmlSerializer round trip carries only StatusCode;
         /// the data contract keeps both members.
         /// </summary>
-        [DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+        [DataContract(Namespace = EpmNamespaces.EpmXsd)]
         [Serializable]
 	public class EpmBrowseResult
 	{

@@ -133,7 +133,7 @@ namespace Melvonor.Epm.Common
       object organizedObject = m_cache.Instantiate(t);
       // Members are read in the order GetMembers returns them, which must match the order used
       // when writing, or values land in the wrong members.
-      foreach (MemberInfo member in m_cache.GetMembers(t))
+      foreach (MemberInfo member in m_cache.GetSerializableMembers(t))
       {
         DataMemberAttribute[] memberattributes = m_cache.GetSingleAttributeOrDefault<DataMemberAttribute>(member);
 
@@ -306,7 +306,7 @@ namespace Melvonor.Epm.Common
         }
 
         // Must use the same member order as DeserializeWithoutVerification.
-        foreach (MemberInfo member in m_cache.GetMembers(t))
+        foreach (MemberInfo member in m_cache.GetSerializableMembers(t))
         {
           DataMemberAttribute[] memberattributes = m_cache.GetSingleAttributeOrDefault<DataMemberAttribute>(member);
 

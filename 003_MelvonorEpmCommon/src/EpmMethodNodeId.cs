@@ -8,7 +8,7 @@ namespace Melvonor.Epm.Common
     /// Equality, hashing and ordering all go through Identifier, so two instances with different
     /// parents and names match only if the joined strings match.
     /// </summary>
-    [DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+    [DataContract(Namespace = EpmNamespaces.EpmXsd)]
     [Serializable]
     public struct EpmMethodNodeId : IComparable
     {

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Melvonor.Epm.AddressSpaceModel;
 
 namespace Melvonor.Epm.Common
 {

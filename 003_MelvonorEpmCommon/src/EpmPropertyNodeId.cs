@@ -8,7 +8,7 @@ namespace Melvonor.Epm.Common
     /// Equality, hashing and ordering all go through Identifier, the parent identifier and property
     /// name joined by a slash.
     /// </summary>
-    [DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+    [DataContract(Namespace = EpmNamespaces.EpmXsd)]
     [Serializable]
     public struct EpmPropertyNodeId : IComparable
     {

@@ -11,7 +11,7 @@ namespace Melvonor.Epm.Common
         /// AttributesToRead is marked XmlIgnore, so an XmlSerializer round trip carries only
         /// NodeId; the data contract keeps both members.
         /// </summary>
-        [DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+        [DataContract(Namespace = EpmNamespaces.EpmXsd)]
         [Serializable]
 	public class EpmReadValueId
 	{	

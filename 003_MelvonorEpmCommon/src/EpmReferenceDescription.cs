@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Xml.Serialization;
+using Melvonor.Epm.AddressSpaceModel;
 namespace Melvonor.Epm.Common
 {
         /// <summary>
@@ -13,7 +14,7 @@ namespace Melvonor.Epm.Common
         /// direction, class or type definition.
         /// </summary>
         [Serializable]
-	[DataContract(Namespace = Namespaces.EpmXmlSchemaNamespace)]
+	[DataContract(Namespace = EpmNamespaces.EpmXsd)]
 	public class EpmReferenceDescription
 	{
 		/// <summary>

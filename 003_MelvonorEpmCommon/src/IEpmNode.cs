@@ -1,3 +1,5 @@
+using Melvonor.Epm.AddressSpaceModel;
+
 namespace Melvonor.Epm.Common
 {
     /// <summary>

@@ -98,7 +98,7 @@ namespace Melvonor.Epm.Common
             // empty included, goes to the deserializer.
             if (xmlConfiguration != null)
             {
-                return DataSerializer.Deserialize<MachineConfiguration>(xmlConfiguration);
+                return DataContractXmlHelper.FromXml<MachineConfiguration>(xmlConfiguration);
             }
             return new MachineConfiguration();
         }
@@ -109,7 +109,7 @@ namespace Melvonor.Epm.Common
         /// <returns>a serialized <code>MachineConfiguration</code></returns>
         public static string Serialize(MachineConfiguration machineConfiguration)
         {
-            return DataSerializer.Serialize(machineConfiguration);
+            return DataContractXmlHelper.ToXml(machineConfiguration);
         }
     }
 }

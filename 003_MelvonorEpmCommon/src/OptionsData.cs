@@ -7,7 +7,7 @@ namespace Melvonor.Epm.Common
   /// <summary>
   /// This class combines Options information
   /// </summary>
-  [DataContract(Name = "OptionsData", Namespace = Types.Namespace)]
+  [DataContract(Name = "OptionsData", Namespace = EpmNamespaces.EpmXsd)]
   public class OptionsData
   {
     /// <summary>

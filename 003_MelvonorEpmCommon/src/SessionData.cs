@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Melvonor.Epm.Common
+{
+    /// <summary>
+    /// Represents an open session: its id and the name of the user who opened it.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class SessionData
+    {
+        #region Fields
+        [DataMember]
+        private Guid m_sessionId;
+        [DataMember]
+        private string m_userName;
+        #endregion
+
+        #region Constructors
+        public SessionData()
+        {
+        }
+
+        public SessionData(Guid sessionId, string userName)
+        {
+            m_sessionId = sessionId;
+            m_userName = userName;
+        }
+        #endregion
+
+        #region Public Properties
+        public Guid SessionId
+        {
+            get { return m_sessionId; }
+            set { m_sessionId = value; }
+        }
+
+        public string UserName
+        {
+            get { return m_userName; }
+            set { m_userName = value; }
+        }
+        #endregion
+    }
+}
