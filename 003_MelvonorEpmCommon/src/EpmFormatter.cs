@@ -131,7 +131,7 @@ namespace Melvonor.Epm.Common
       }
 
       object organizedObject = m_cache.Instantiate(t);
-      // Members are read in the order GetMembers returns them, which must match the order used
+      // Members are read in the order GetSerializableMembers returns them, which must match the order used
       // when writing, or values land in the wrong members.
       foreach (MemberInfo member in m_cache.GetSerializableMembers(t))
       {
