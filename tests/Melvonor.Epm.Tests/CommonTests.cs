@@ -25,6 +25,9 @@ namespace Melvonor.Epm.Tests
                 EpmPermissionsHelper.MapPermissions(new List<string> { "TAG.READ", "TAG.UPDATE" }));
             Assert.Equal("view_and_write", EpmPermissionProfileStrings.ViewAndWrite);
             Assert.Equal("portal_view_only", EpmPermissionProfileStrings.PortalViewOnly);
+            Assert.Equal("sa", EpmEngineConstants.AdminUserName);
+            Assert.Equal("AdminGroup", EpmEngineConstants.AdminGroupData.Name);
+            Assert.Same(EpmEngineConstants.AdminUserData, EpmEngineConstants.AdminUserData);
         }
 
         [Fact]
