@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Xml.Serialization;
+using Melvonor.Epm.AddressSpaceModel;
 namespace Melvonor.Epm.Common
 {
         /// <summary>
