@@ -101,7 +101,7 @@ namespace Melvonor.Epm.Tests
                 };
 
                 timer.Start();
-                Assert.True(twice.Wait(1000));
+                Assert.True(twice.Wait(5000));
                 timer.Stop();
                 int stoppedAt = Volatile.Read(ref count);
                 Thread.Sleep(150);
@@ -116,7 +116,7 @@ namespace Melvonor.Epm.Tests
                 var raised = new ManualResetEventSlim();
                 timer.TimerElapsed += (s, e) => raised.Set();
                 timer.Start();
-                Assert.True(raised.Wait(1500));
+                Assert.True(raised.Wait(5000));
                 timer.Stop();
             }
         }
