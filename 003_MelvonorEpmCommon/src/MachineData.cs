@@ -14,17 +14,6 @@ namespace Melvonor.Epm.Common
         private MachineState m_state;
         private MachineConfiguration m_configuration;
 
-        public MachineData()
-        {
-        }
-
-        public MachineData(string name, MachineState state, MachineConfiguration configuration)
-        {
-            m_name = name;
-            m_state = state;
-            m_configuration = configuration;
-        }
-
         /// <summary>
         /// Gets or sets the machine's name.
         /// </summary>

@@ -14,17 +14,6 @@ namespace Melvonor.Epm.Common
         private string m_description;
         private string m_permissionAlias;
 
-        public PermissionGroupData()
-        {
-        }
-
-        public PermissionGroupData(string name, string description, string permissionAlias)
-        {
-            m_name = name;
-            m_description = description;
-            m_permissionAlias = permissionAlias;
-        }
-
         /// <summary>
         /// Gets or sets the permission group's name.
         /// </summary>

@@ -17,18 +17,6 @@ namespace Melvonor.Epm.Common
         private string m_userName;
         #endregion
 
-        #region Constructors
-        public SessionData()
-        {
-        }
-
-        public SessionData(Guid sessionId, string userName)
-        {
-            m_sessionId = sessionId;
-            m_userName = userName;
-        }
-        #endregion
-
         #region Public Properties
         public Guid SessionId
         {

@@ -13,16 +13,6 @@ namespace Melvonor.Epm.Common
         private Int16 m_id;
         private string m_name;
 
-        public StorageSetData()
-        {
-        }
-
-        public StorageSetData(Int16 id, string name)
-        {
-            m_id = id;
-            m_name = name;
-        }
-
         /// <summary>
         /// Gets or sets the Id of the StorageSet
         /// </summary>
