@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Melvonor.Epm.Common;
 using Melvonor.Epm.Common.Queries;
 using Xunit;
@@ -216,6 +217,28 @@ namespace Melvonor.Epm.Tests
                 (0, 6000, Good), (10, 10000, Good), (20, 5000, Good));
             Check(Run(new PercentInState1Engine(Id, Details(3)), TagType.Bit, values),
                 (0, 60, Good), (10, 100, Good), (20, 50, Good));
+        }
+
+        [Fact]
+        public void J15_Zero_Interval_Is_One_Interval_From_Start_To_End()
+        {
+            var engine = new MinQueryEngine(Id, new ReadProcessedDetails(T0, T0.AddSeconds(30), 0, AggregateType.Minimum));
+            Task<List<TagValue>> run = Task.Run(() => Run(engine, TagType.Double, V(1, 2.0), V(5, 4.0), V(12, 1.0)));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(10)), "the engine never left its first interval");
+            Check(run.Result, (0, 1, Good));
+        }
+
+        [Fact]
+        public void J15_Last_Interval_Ends_At_End()
+        {
+            // [20 s, 25 s) is the last interval: 5 s long, and a reading after the end lies outside it.
+            var details = new ReadProcessedDetails(T0, T0.AddSeconds(25), 10000, AggregateType.Unspecified);
+            Check(Run(new DurationGoodEngine(Id, details), TagType.Double, V(-1, 1.0)),
+                (0, 10000, Good), (10, 10000, Good), (20, 5000, Good));
+            Check(Run(new PercentGoodEngine(Id, details), TagType.Double, V(-1, 1.0)),
+                (0, 100, Good), (10, 100, Good), (20, 100, Good));
+            Check(Run(new TimeAverageEngine(Id, details, false), TagType.Double, V(-5, 10.0), V(5, 10.0), V(15, 10.0), V(22, 10.0), V(29, 80.0)),
+                (0, 10, Good), (10, 10, Good), (20, 19, Good));
         }
 
         [Fact]

@@ -136,11 +136,16 @@ namespace Melvonor.Epm.Common.Queries
         }
 
         /// <summary>
-        /// The start of the interval after the current one.
+        /// The end of the current interval and start of the next; the last interval ends at End,
+        /// and a processing interval of 0 makes one interval from the start to End.
         /// </summary>
         protected DateTime NextTimestamp
         {
-            get { return m_currentTimestamp.Add(m_interval); }
+            get
+            {
+                DateTime next = m_currentTimestamp.Add(m_interval);
+                return m_interval > TimeSpan.Zero && next < m_end ? next : m_end;
+            }
         }
 
         protected DateTime End
@@ -148,9 +153,12 @@ namespace Melvonor.Epm.Common.Queries
             get { return m_end; }
         }
 
+        /// <summary>
+        /// The length of the current interval.
+        /// </summary>
         protected TimeSpan Interval
         {
-            get { return m_interval; }
+            get { return NextTimestamp - m_currentTimestamp; }
         }
 
         /// <summary>
@@ -166,7 +174,7 @@ namespace Melvonor.Epm.Common.Queries
         /// </summary>
         protected bool HaveEndBoundingValue
         {
-            get { return m_lastTimestamp != null && m_lastTimestamp.Value >= IntervalEnd; }
+            get { return m_lastTimestamp != null && m_lastTimestamp.Value >= NextTimestamp; }
         }
 
         /// <summary>
@@ -276,12 +284,11 @@ namespace Melvonor.Epm.Common.Queries
         }
 
         /// <summary>
-        /// Flushes every interval that ends at or before upTo (the last one ends at End) and moves
-        /// CurrentTimestamp on.
+        /// Flushes every interval that ends at or before upTo and moves CurrentTimestamp on.
         /// </summary>
         protected IEnumerable<QueryDataValue> FindNextTimestamp(DateTime upTo)
         {
-            while (m_currentTimestamp < m_end && IntervalEnd <= upTo)
+            while (m_currentTimestamp < m_end && NextTimestamp <= upTo)
             {
                 foreach (QueryDataValue result in Flush())
                 {
@@ -290,7 +297,7 @@ namespace Melvonor.Epm.Common.Queries
 
                 m_currentTimestamp = NextTimestamp;
 
-                while (!GenerateAllValues && m_currentTimestamp < m_end && IntervalEnd <= upTo)
+                while (!GenerateAllValues && m_currentTimestamp < m_end && NextTimestamp <= upTo)
                 {
                     m_currentTimestamp = NextTimestamp;
                 }
@@ -355,14 +362,6 @@ namespace Melvonor.Epm.Common.Queries
         #endregion
 
         #region Private Members
-
-        /// <summary>
-        /// The end of the current interval; the last interval ends at End.
-        /// </summary>
-        private DateTime IntervalEnd
-        {
-            get { return NextTimestamp < m_end ? NextTimestamp : m_end; }
-        }
 
         private bool IsValidDataType(TagType valueType)
         {

@@ -28,8 +28,7 @@ namespace Melvonor.Epm.Common.Queries
             this.Value.Value.Quality = StatusCodes.GoodCode;
 
             // BadDurationTime must be in milliseconds to match the divisor. For example, 15000
-            // over a 60 s interval gives 25.0. A zero-length interval yields NaN or infinity
-            // rather than an exception.
+            // over a 60 s interval gives 25.0.
             this.Value.Value.Value = this.BadDurationTime / this.Interval.TotalMilliseconds * 100.0;
 
             yield return this.Value;
