@@ -15,7 +15,7 @@ namespace Melvonor.Epm.Common
 
             // Attribute.GetCustomAttribute throws AmbiguousMatchException when more than one
             // attribute of type T is applied.
-            attribute = Attribute.GetCustomAttribute(typeInfo, typeof(T)) as T;
+            attribute = Attribute.GetCustomAttribute(typeInfo, typeof(T), false) as T;
             if (attribute != null)
             {
                 decoratedType = typeInfo;

@@ -17,7 +17,7 @@ namespace Melvonor.Epm.Common
 
       // With no fields the result is a default dataset, and the mode and period are not converted.
       // An unknown mode therefore does not throw in this case.
-      if (deprecated.Fields.Count < 1)
+      if (deprecated.Fields == null || deprecated.Fields.Count < 1)
       {
         return datasetData;
       }

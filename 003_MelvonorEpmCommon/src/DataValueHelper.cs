@@ -94,6 +94,10 @@ namespace Melvonor.Epm.Common
             {
                 dv.Value = reader.ReadDouble();
             }
+            else if (type == (byte)TypeCode.Decimal)
+            {
+                dv.Value = reader.ReadDecimal();
+            }
             else if (type == (byte)TypeCode.DateTime)
             {
                 // DateTime is stored as an OLE Automation date (a double), so sub-millisecond
@@ -200,6 +204,11 @@ namespace Melvonor.Epm.Common
             {
                 writer.Write((byte)TypeCode.Double);
                 writer.Write((double)value);
+            }
+            else if (valueType == typeof(System.Decimal))
+            {
+                writer.Write((byte)TypeCode.Decimal);
+                writer.Write((decimal)value);
             }
             else if (valueType == typeof(System.DateTime))
             {
@@ -500,6 +509,7 @@ namespace Melvonor.Epm.Common
             UInt64 = 12,
             Single = 13,
             Double = 14,
+            Decimal = 15,
             DateTime = 16,
             String = 18,
             Guid = 19,

@@ -131,8 +131,10 @@ namespace Melvonor.Epm.Common
                                                                                                     {
                                                                                                         // The value is compared last through
                                                                                                         // DataValue.CompareValues, after all the cheaper
-                                                                                                        // attribute checks have passed.
-                                                                                                        if (DataValue.CompareValues(x.Value, y.Value))
+                                                                                                        // attribute checks have passed; two null values match.
+                                                                                                        object xValue = x.Value == null ? null : x.Value.Value;
+                                                                                                        object yValue = y.Value == null ? null : y.Value.Value;
+                                                                                                        if (xValue == null || yValue == null ? xValue == yValue : DataValue.CompareValues(x.Value, y.Value))
                                                                                                         {
                                                                                                             return true;
                                                                                                         }
@@ -185,19 +187,18 @@ namespace Melvonor.Epm.Common
                     hashCode = hashCode ^ obj.TempNodeId.Value.GetHashCode();
                 }
 
-                // A property that is null here gives a hash of 0 when it is a nullable value type,
-                // but throws when it is a null reference.
+                // A property that is null here gives a hash of 0.
                 hashCode = hashCode ^ obj.AccessLevel.GetHashCode();
                 hashCode = hashCode ^ obj.ArrayDimensions.GetHashCode();
-                hashCode = hashCode ^ obj.BrowseName.GetHashCode();
+                hashCode = hashCode ^ (obj.BrowseName == null ? 0 : obj.BrowseName.GetHashCode());
                 hashCode = hashCode ^ obj.ContainsNoLoops.GetHashCode();
                 hashCode = hashCode ^ obj.DataType.GetHashCode();
-                hashCode = hashCode ^ obj.Description.GetHashCode();
-                hashCode = hashCode ^ obj.DisplayName.GetHashCode();
+                hashCode = hashCode ^ (obj.Description == null ? 0 : obj.Description.GetHashCode());
+                hashCode = hashCode ^ (obj.DisplayName == null ? 0 : obj.DisplayName.GetHashCode());
                 hashCode = hashCode ^ obj.EventNotifier.GetHashCode();
                 hashCode = hashCode ^ obj.Executable.GetHashCode();
                 hashCode = hashCode ^ obj.Historizing.GetHashCode();
-                hashCode = hashCode ^ obj.InverseName.GetHashCode();
+                hashCode = hashCode ^ (obj.InverseName == null ? 0 : obj.InverseName.GetHashCode());
                 hashCode = hashCode ^ obj.IsAbstract.GetHashCode();
                 hashCode = hashCode ^ obj.MinimumSamplingInterval.GetHashCode();
                 hashCode = hashCode ^ obj.NodeClass.GetHashCode();
@@ -210,9 +211,9 @@ namespace Melvonor.Epm.Common
                 hashCode = hashCode ^ obj.UserWriteMask.GetHashCode();
                 hashCode = hashCode ^ obj.ValueRank.GetHashCode();
                 hashCode = hashCode ^ obj.WriteMask.GetHashCode();
-                // Value is hashed with its own GetHashCode, which may not agree with
-                // DataValue.CompareValues.
-                hashCode = hashCode ^ obj.Value.GetHashCode();
+                // Value is hashed by its text, which values that DataValue.CompareValues finds equal
+                // share.
+                hashCode = hashCode ^ (obj.Value == null || obj.Value.Value == null ? 0 : obj.Value.Value.ToString().GetHashCode());
             }
 
             return hashCode;

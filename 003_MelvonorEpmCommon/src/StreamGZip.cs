@@ -62,7 +62,7 @@ namespace Melvonor.Epm.Common
                     return true;
                 }
             }
-            catch (InvalidDataException)
+            catch (Exception ex) when (ex is InvalidDataException || ex is IOException)
             {
                 // Exception on decompression. Trivial eviction of bad data. (No Gzip header, CRC functions).
                 return false;

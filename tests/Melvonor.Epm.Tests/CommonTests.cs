@@ -55,7 +55,6 @@ namespace Melvonor.Epm.Tests
 
             var copy = new EpmNode(withId);
             Assert.Equal(withId.ToString(), copy.ToString());
-            // The attribute comparer needs a Value on both nodes, as variables have.
             EpmNode variable = EpmNode.CreateVariable("v", null, "V", false, null, new EpmNodeId(11), null, new DataValue(3.5), -1, 1, 1, new EpmNodeId(501), null, null, false, false);
             var byValues = new EpmNodeEqualityComparerByAttributeValues();
             var variableCopy = new EpmNode(variable);
@@ -91,6 +90,20 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(EpmNodesError.None, EpmNodesErrorHelper.ToEpmNodesError(EpmEngineError.EpmSuccessTrue));
             Assert.Equal(EpmNodesError.BrowseNameDuplicated, EpmNodesErrorHelper.ToEpmNodesError(EpmEngineError.EpmErrorTagAlreadyExists));
             Assert.Equal(EpmNodesError.BrowseNameInvalid, EpmNodesErrorHelper.ToEpmNodesError(EpmEngineError.EpmErrorTagNotFound));
+        }
+
+        [Fact]
+        public void J26_AttributeComparer_Nulls_And_Hashes()
+        {
+            var byValues = new EpmNodeEqualityComparerByAttributeValues();
+            EpmNode view = EpmNode.CreateView("v", null, "V", true, 1, new EpmNodeId(600), null, null, false, false);
+            Assert.True(byValues.Equals(view, new EpmNode(view)));
+            Assert.Equal(byValues.GetHashCode(view), byValues.GetHashCode(new EpmNode(view)));
+            Assert.False(byValues.Equals(view, new EpmNode(view) { Value = new DataValue(1) }));
+
+            EpmNode variable = EpmNode.CreateVariable("v", null, "V", false, null, new EpmNodeId(11), null, new DataValue(3.5), -1, 1, 1, new EpmNodeId(601), null, null, false, false);
+            var set = new HashSet<EpmNode>(byValues) { variable, new EpmNode(variable) { Value = new DataValue(3.5) } };
+            Assert.Single(set);
         }
 
         [Fact]
@@ -135,6 +148,16 @@ namespace Melvonor.Epm.Tests
             Assert.Null(formatter.Deserialize<EpmNode>(stream));
             Assert.Throws<System.Runtime.Serialization.SerializationException>(
                 () => formatter.Serialize(new MemoryStream(), new Melvonor.Epm.Common.Wizard.ErrorData("a", "b")));
+        }
+
+        [Fact]
+        public void J27_EpmFormatter_Decimal_Member_RoundTrip()
+        {
+            var formatter = new EpmFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, new PricedItem { Price = 19.95m });
+            stream.Position = 0;
+            Assert.Equal(19.95m, formatter.Deserialize<PricedItem>(stream).Price);
         }
 
         [Fact]
@@ -304,6 +327,38 @@ namespace Melvonor.Epm.Tests
 
         private class DerivedGroupData : GroupData
         {
+        }
+
+        [Fact]
+        public void J37_TryGetCustomAttribute_Inherited_Attribute()
+        {
+            System.ComponentModel.DescriptionAttribute attribute;
+            Type decorated;
+            Assert.False(typeof(DescribedGrandChild).TryGetCustomAttribute(false, out attribute, out decorated));
+            Assert.Null(attribute);
+            Assert.Null(decorated);
+            Assert.True(typeof(DescribedGrandChild).TryGetCustomAttribute(true, out attribute, out decorated));
+            Assert.Equal(typeof(DescribedBase), decorated);
+        }
+
+        [System.ComponentModel.Description("base")]
+        private class DescribedBase
+        {
+        }
+
+        private class DescribedChild : DescribedBase
+        {
+        }
+
+        private class DescribedGrandChild : DescribedChild
+        {
+        }
+
+        [System.Runtime.Serialization.DataContract]
+        public class PricedItem
+        {
+            [System.Runtime.Serialization.DataMember]
+            public decimal Price { get; set; }
         }
     }
 }

@@ -242,6 +242,20 @@ namespace Melvonor.Epm.Tests
         }
 
         [Fact]
+        public void J18_OldDataset_Without_Fields_Reads_As_Default_Dataset()
+        {
+            var v10 = new Deprecated.DatasetAndChartDataDeprecated
+            {
+                Dataset = new Deprecated.DatasetDataDeprecated { Fields = null, Mode = Version1Modes()[1] },
+                Chart = "c",
+            };
+            var v10Object = new EpmExtensionObject(DataContractXmlHelper.ToXml(v10)) { Tag = "Melvonor Plant Manager Dataset And Chart Data v1.0" };
+            DatasetAndChartData read = v10Object.ReadDatasetAndChartData();
+            Assert.Equal("c", read.Chart);
+            AssertSameDataset(new DatasetData(), read.Dataset);
+        }
+
+        [Fact]
         public void J18_QueryDataDB_Resource_RoundTrip()
         {
             var resource = new ResourceObjectData

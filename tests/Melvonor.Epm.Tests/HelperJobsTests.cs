@@ -33,6 +33,14 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(id, id.InvertGuid().InvertGuid());
         }
 
+        [Fact]
+        public void J29_Bytes_That_Are_Not_GZip()
+        {
+            byte[] plain = Encoding.UTF8.GetBytes("plain text");
+            Assert.False(StreamGZip.ValidateStream(plain));
+            Assert.Throws<InvalidOperationException>(() => ResourceHelper.Decompress(plain));
+        }
+
         private static SecureString Secure(string text)
         {
             var secure = new SecureString();
