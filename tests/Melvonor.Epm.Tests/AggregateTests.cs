@@ -239,6 +239,8 @@ namespace Melvonor.Epm.Tests
                 (0, 100, Good), (10, 100, Good), (20, 100, Good));
             Check(Run(new TimeAverageEngine(Id, details, false), TagType.Double, V(-5, 10.0), V(5, 10.0), V(15, 10.0), V(22, 10.0), V(29, 80.0)),
                 (0, 10, Good), (10, 10, Good), (20, 19, Good));
+            Check(Run(new TimeAverageEngine(Id, details, false), TagType.Double, V(-5, 10.0), V(5, 10.0), V(15, 10.0), V(28, 80.0)),
+                (0, 10, Good), (10, 16.730769230769, Good), (20, 50.384615384615, Good));
         }
 
         [Fact]

@@ -501,9 +501,9 @@ namespace Melvonor.Epm.Common.Queries
             if (m_afterInterval != null && m_afterInterval.Value.SourceTimestamp >= NextTimestamp)
             {
                 // An after-interval point that falls inside the next interval seeds that
-                // interval's first and last values. One that lies further out is kept only as
-                // m_afterInterval for interpolation.
-                if (m_afterInterval.Value.SourceTimestamp < NextTimestamp.Add(Interval))
+                // interval's first and last values. One that lies further out, or at or after
+                // End, is kept only as m_afterInterval for interpolation.
+                if (m_afterInterval.Value.SourceTimestamp < NextTimestamp.Add(Interval) && m_afterInterval.Value.SourceTimestamp < End)
                 {
                     m_firstValue = m_afterInterval.Clone();
                     m_lastValue = m_afterInterval.Clone();
