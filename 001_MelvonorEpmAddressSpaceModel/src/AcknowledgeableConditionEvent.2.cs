@@ -20,7 +20,7 @@ namespace Melvonor.Epm.AddressSpaceModel
             // This body runs after the ConditionEvent constructor and its OnInitialize call, so
             // these fields are still null inside an OnInitialize override.
             m_acked = new TwoStateVariable(LocalizationService.Get(LocalizationKey.Acknowledged), LocalizationService.Get(LocalizationKey.Unacknowledged), false);
-            m_confirmed = new TwoStateVariable(LocalizationService.Get(LocalizationKey.Acknowledged), LocalizationService.Get(LocalizationKey.Unacknowledged), false);
+            m_confirmed = new TwoStateVariable(LocalizationService.Get(LocalizationKey.Confirmed), LocalizationService.Get(LocalizationKey.Unconfirmed), false);
             m_ackedParameter = new ConditionVariable<TwoStateVariable>(m_acked);
         }
 

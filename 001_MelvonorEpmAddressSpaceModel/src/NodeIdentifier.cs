@@ -219,7 +219,7 @@ namespace Melvonor.Epm.AddressSpaceModel
 
                 return (String)m_opaqueIdentifier;
             }
-            set { m_opaqueIdentifier = value; m_type = IdentifierType.String; }
+            set { m_opaqueIdentifier = value; m_numericIdentifier = 0; m_type = IdentifierType.String; }
         }
 
         public Guid GuidIdentifier
@@ -233,7 +233,7 @@ namespace Melvonor.Epm.AddressSpaceModel
 
                 return (Guid)m_opaqueIdentifier;
             }
-            set { m_opaqueIdentifier = value; m_type = IdentifierType.Guid; }
+            set { m_opaqueIdentifier = value; m_numericIdentifier = 0; m_type = IdentifierType.Guid; }
         }
 
         [SuppressMessage("Microsoft.Naming", "CA2204:Literals should be spelled correctly", MessageId = "ByteArray")]

@@ -57,9 +57,9 @@ namespace Melvonor.Epm.AddressSpaceModel
                 return;
             }
 
-            // An observer that subscribes or unsubscribes during notification changes the list
-            // being enumerated, and List throws on that.
-            foreach (IObserver<DataValue> observer in m_observers)
+            // A copy is enumerated, so an observer may subscribe or unsubscribe during
+            // notification; the change counts from the next value on.
+            foreach (IObserver<DataValue> observer in new List<IObserver<DataValue>>(m_observers))
             {
                 observer.OnNext(value);
             }

@@ -23,8 +23,9 @@ namespace Melvonor.Epm.Tests
         private sealed class RecordingObserver : IObserver<DataValue>
         {
             public readonly List<DataValue> Values = new List<DataValue>();
+            public Action Next;
 
-            public void OnNext(DataValue value) { Values.Add(value); }
+            public void OnNext(DataValue value) { Values.Add(value); Next?.Invoke(); }
             public void OnError(Exception error) { }
             public void OnCompleted() { }
         }
@@ -84,6 +85,17 @@ namespace Melvonor.Epm.Tests
             variable.Value = 3;
             Assert.Equal(2, observer.Values.Count);
             Assert.Equal(3, variable.Value);
+
+            // An observer may unsubscribe from within OnNext; the next observer is still told.
+            var leaving = new RecordingObserver();
+            var staying = new RecordingObserver();
+            IDisposable leavingHandle = variable.Subscribe(leaving);
+            leaving.Next = leavingHandle.Dispose;
+            variable.Subscribe(staying);
+            variable.Value = 4;
+            variable.Value = 5;
+            Assert.Single(leaving.Values);
+            Assert.Equal(2, staying.Values.Count);
 
             var condition = new ConditionVariable<int>(0);
             condition.DataValue = new DataValue(5, Status.Good, t, t.AddHours(1));
