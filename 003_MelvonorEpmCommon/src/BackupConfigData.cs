@@ -21,6 +21,7 @@ namespace Melvonor.Epm.Common
             PathMemberName
             , InsertDataFilesMemberName
             , EnableSchedulerMemberName
+            , TriggerIdMemberName
         };
 
         #endregion
@@ -82,7 +83,7 @@ namespace Melvonor.Epm.Common
                 case EnableSchedulerMemberName:
                     return data.EnableScheduler;
                 case TriggerIdMemberName:
-                    return data.m_triggerId;
+                    return data.m_triggerId.Identifier;
                 default:
                     throw new ArgumentException("Invalid member name");
             }
@@ -166,7 +167,10 @@ namespace Melvonor.Epm.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (Path != null ? Path.GetHashCode() : 0) ^
+                InsertDataFiles.GetHashCode() ^
+                (EnableScheduler.GetHashCode() << 1) ^
+                TriggerId.GetHashCode();
         }
 
         #region ICloneable Members

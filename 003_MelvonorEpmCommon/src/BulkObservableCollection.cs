@@ -39,8 +39,11 @@ namespace Melvonor.Epm.Common
       // it is complete.
       DeferNotification = true;
 
+      // Only the items actually removed go into the notice.
+      var removed = new List<T>();
       foreach (var item in items)
-        Remove(item);
+        if (Remove(item))
+          removed.Add(item);
 
       DeferNotification = false;
 
@@ -49,7 +52,7 @@ namespace Melvonor.Epm.Common
       OnPropertyChanged("Item[]");
 
       // The event args take a non-generic IList.
-      var list = items as IList ?? items.ToList();
+      IList list = removed;
 
       // The Remove notice carries no index, so listeners must locate the removed items themselves.
       var arg = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, list);

@@ -180,9 +180,8 @@ namespace Melvonor.Epm.Common
         /// <returns>Hashcode.</returns>
         public override int GetHashCode()
         {
-            // The hash is reference based, while Equals compares values, so equal instances can
-            // give different hashes in hashed collections.
-            return base.GetHashCode();
+            // Hashes the interval and type that Equals compares, so equal instances hash alike.
+            return SampleInterval.GetHashCode() ^ CalculateType.GetHashCode();
         }
 
         /// <summary>
@@ -369,7 +368,7 @@ namespace Melvonor.Epm.Common
         /// <returns>Hashcode.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return SampleInterval.GetHashCode();
         }
 
         /// <summary>
@@ -538,7 +537,7 @@ namespace Melvonor.Epm.Common
         /// <returns>Hashcode.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StartTime.GetHashCode() ^ BoundValues.GetHashCode() ^ ValuesPerField.GetHashCode();
         }
 
         /// <summary>
@@ -694,7 +693,7 @@ namespace Melvonor.Epm.Common
         /// <returns>Hashcode.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return BoundValues.GetHashCode();
         }
 
         /// <summary>

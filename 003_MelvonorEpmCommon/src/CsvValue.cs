@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Melvonor.Epm.Common
@@ -74,7 +75,12 @@ namespace Melvonor.Epm.Common
     /// <returns>Compares the object with this.</returns>
     public override bool Equals(Object obj)
     {
-      // An unboxing cast. Null or another type throws instead of returning false.
+      // Null and any other type are not equal.
+      if (!(obj is CsvValue))
+      {
+        return false;
+      }
+
       CsvValue objCsvValue = (CsvValue)obj;
 
       // If the headers are different, the object are different.
@@ -148,9 +154,9 @@ namespace Melvonor.Epm.Common
         return false;
       }
 
-      // This parses with the current culture, so "1,5" and "1.5" give different results depending
-      // on the machine's locale.
-      return Double.TryParse(m_value, out result);
+      // This parses with the invariant culture, so "1.5" reads the same whatever the machine's
+      // locale.
+      return Double.TryParse(m_value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
     }
 
     /// <summary>

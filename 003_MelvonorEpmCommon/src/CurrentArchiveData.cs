@@ -168,7 +168,9 @@ namespace Melvonor.Epm.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return EstimatedVelocity.GetHashCode() ^
+                EstimatedFinalDate.GetHashCode() ^
+                EstimatedFinalSize.GetHashCode();
         }
 
         public object Clone()

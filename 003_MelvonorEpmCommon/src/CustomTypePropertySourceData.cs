@@ -12,9 +12,9 @@ namespace Melvonor.Epm.Common
     public sealed class CustomTypePropertySourceData
     {
         /// <summary>
-        /// Not a data member, so a property id given to a constructor is lost on a serialization
-        /// round trip.
+        /// Last in the wire order and optional, so data saved without it still reads.
         /// </summary>
+        [DataMember(Name = "PropertyId", Order = 6, IsRequired = false)]
         private int m_propertyId;
 
         [DataMember(Name = "Name", Order = 1)]

@@ -356,8 +356,8 @@ namespace Melvonor.Epm.Common
 
         #region Compare
         /// <summary>
-        /// Throws when first.Value is null. The null-safe check is
-        /// EqualsByQualityTimestampAndValue.
+        /// Two null values match. EqualsByQualityTimestampAndValue also compares quality and
+        /// timestamp.
         /// </summary>
         public static bool CompareValues(DataValue first, DataValue second)
         {

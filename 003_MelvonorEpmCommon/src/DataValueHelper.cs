@@ -282,8 +282,8 @@ namespace Melvonor.Epm.Common
 
         #region Compare
         /// <summary>
-        /// Types must match exactly. For example, Int32 5 and Int64 5 compare as unequal. A null
-        /// second value never matches, since its type is null.
+        /// Types must match exactly. For example, Int32 5 and Int64 5 compare as unequal. Two null
+        /// values match, and a null value never matches a non-null one.
         /// </summary>
         internal static bool Compare(DataValue first, DataValue second)
         {
@@ -297,14 +297,18 @@ namespace Melvonor.Epm.Common
                 throw new ArgumentNullException("second");
             }
 
-            // A null first.Value throws NullReferenceException here.
-            Type valueType = first.Value.GetType();
+            Type valueType = first.Value != null ? first.Value.GetType() : null;
 
             Type secondValueType = second.Value != null ? second.Value.GetType() : null;
 
             if (valueType != secondValueType)
             {
                 return false;
+            }
+
+            if (valueType == null)
+            {
+                return true;
             }
 
             object fv = first.Value;

@@ -10,6 +10,7 @@ namespace Melvonor.Epm.Common
   /// <summary>
   /// This class wraps configuration data to be used on the server and database utilities
   /// </summary>
+  [DataContract]
   public class DatabaseConfigData
   {
     #region Member name definitions
@@ -245,9 +246,8 @@ namespace Melvonor.Epm.Common
           data.ServerName = (string)value;
           break;
         case DatabaseSizeMemberName:
-          // An unboxing cast, so only a boxed double works. A boxed int, float or string throws
-          // InvalidCastException, and null is stored as 0.
-          data.DatabaseSize = value != null ? (double)value : 0;
+          // Any numeric value is converted, and null is stored as 0.
+          data.DatabaseSize = Convert.ToDouble(value, CultureInfo.InvariantCulture);
           break;
         default:
           throw new ArgumentException("Invalid member identification");
@@ -289,10 +289,12 @@ namespace Melvonor.Epm.Common
     /// <returns>HashCode</returns>
     public override Int32 GetHashCode()
     {
-      // The hash stays reference based while Equals is value based. Two equal instances can
-      // therefore hash differently, and a hashed collection may not find one by means of the
-      // other.
-      return base.GetHashCode();
+      // Hashes the five values that Equals compares, so equal instances hash alike.
+      return (DataFilePath != null ? DataFilePath.GetHashCode() : 0) ^
+        (LogFilePath != null ? LogFilePath.GetHashCode() : 0) ^
+        RecoveryModel.GetHashCode() ^
+        (ServerName != null ? ServerName.GetHashCode() : 0) ^
+        DatabaseSize.GetHashCode();
     }
 
     #endregion

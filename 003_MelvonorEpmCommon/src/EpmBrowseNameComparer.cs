@@ -125,8 +125,7 @@ namespace Melvonor.Epm.Common
                 return false;
             }
 
-            // Two null browse names count as equal here, but GetHashCode throws for a node whose
-            // browse name is null.
+            // Two null browse names count as equal here, and GetHashCode gives them the same hash.
             if (x.BrowseName == y.BrowseName)
             {
                 return true;
@@ -136,7 +135,7 @@ namespace Melvonor.Epm.Common
 
         public override int GetHashCode(EpmNode obj)
         {
-            if (obj != null)
+            if (obj != null && obj.BrowseName != null)
             {
                 return obj.BrowseName.GetHashCode();
             }

@@ -246,6 +246,10 @@ namespace Melvonor.Epm.Common
       {
         SerializeEnum(stream, graph);
       }
+      else if (graph is Array)
+      {
+        throw new NotImplementedException("Arrays are not supported");
+      }
       else if (typeof(IEnumerable).IsInstanceOfType(graph))
       {
         IEnumerable items = (IEnumerable)graph;
@@ -266,10 +270,6 @@ namespace Melvonor.Epm.Common
         stream.Position = currentPos;
         writer.Write(count);
         stream.Position = nextPos;
-      }
-      else if (graph is Array)
-      {
-        throw new NotImplementedException("Arrays are not supported");
       }
       else if (typeof(IList).IsInstanceOfType(graph))
       {

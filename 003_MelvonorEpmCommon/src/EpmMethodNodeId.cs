@@ -93,9 +93,8 @@ namespace Melvonor.Epm.Common
         /// </summary>
         public static bool operator ==(EpmMethodNodeId id1, string id2)
         {
-            // This comparison against a string is ordinal and case sensitive, unlike Equals and
-            // CompareTo, which ignore case.
-            return id1.Identifier.Equals(id2);
+            // Ignores case, like Equals and CompareTo.
+            return string.Equals(id1.Identifier, id2, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -103,7 +102,7 @@ namespace Melvonor.Epm.Common
         /// </summary>
         public static bool operator !=(EpmMethodNodeId id1, string id2)
         {
-            return !id1.Identifier.Equals(id2);
+            return !string.Equals(id1.Identifier, id2, StringComparison.OrdinalIgnoreCase);
         }
 
         public static bool operator <(EpmMethodNodeId id1, EpmMethodNodeId id2)
@@ -126,18 +125,16 @@ namespace Melvonor.Epm.Common
         /// <param name="obj">The value.</param>
         public override bool Equals(object obj)
         {
-            // Because CompareTo throws for any other type, Equals with a non-EpmMethodNodeId
-            // argument throws instead of returning false; null gives false.
-            return this.CompareTo(obj) == 0;
+            // Null and any other type give false; CompareTo would throw for another type.
+            return obj is EpmMethodNodeId && this.CompareTo(obj) == 0;
         }
 
         /// <summary>
-        /// The hash uses the case-sensitive default string hash while Equals ignores case, so ids
-        /// differing only in case compare equal but can hash differently.
+        /// The hash ignores case, as Equals does, so ids differing only in case hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.Identifier.GetHashCode();
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(this.Identifier);
         }
 
         public int CompareTo(object obj)

@@ -448,9 +448,9 @@ namespace Melvonor.Epm.Common
 
         public string ToString(IFormatProvider provider)
         {
-            // Throws NullReferenceException if BrowseName or DisplayName is null, as on a node
-            // built with the parameterless constructor.
-            return string.Format(provider, "NodeId={0};BrowseName={1};DisplayName={2};NodeClass={3};", this.NodeId.HasValue ? this.NodeId.Value.ToString() : "null", this.BrowseName.ToString(provider), this.DisplayName.ToString(provider), this.NodeClass.ToString());
+            // A null BrowseName or DisplayName, as on a node built with the parameterless
+            // constructor, is written as empty.
+            return string.Format(provider, "NodeId={0};BrowseName={1};DisplayName={2};NodeClass={3};", this.NodeId.HasValue ? this.NodeId.Value.ToString() : "null", this.BrowseName, this.DisplayName, this.NodeClass.ToString());
         }
     }
 }

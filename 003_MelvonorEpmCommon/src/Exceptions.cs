@@ -38,6 +38,7 @@ namespace Melvonor.Epm.Common
         private EpmEngineError m_error;
 
         public EpmEngineException(EpmEngineError error)
+            : base(string.Empty)
         {
             m_error = error;
         }

@@ -17,11 +17,12 @@ namespace Melvonor.Epm.Common
     }
 
     /// <summary>
-    /// A null array gives an empty collection rather than null.
+    /// A null array gives an empty collection rather than null. The items are copied, so the
+    /// collection can grow and the caller's array is left as it is.
     /// </summary>
     public static TagDataValueCollection FromArray(TagDataValue[] values)
     {
-      return values != null ? new TagDataValueCollection(values) : new TagDataValueCollection();
+      return values != null ? new TagDataValueCollection(new List<TagDataValue>(values)) : new TagDataValueCollection();
     }
   }
 }

@@ -70,7 +70,9 @@ namespace Melvonor.Epm.Common
             // Cancellation completes the returned task as canceled but does not stop the work; a
             // later TrySetResult or TrySetException is then ignored. A token that is already
             // canceled cancels the task at once.
-            token.Register(() => sourceWithCancellation.TrySetCanceled());
+            CancellationTokenRegistration registration = token.Register(() => sourceWithCancellation.TrySetCanceled());
+            // The registration is dropped once the task ends, so a long-lived token does not keep it.
+            sourceWithCancellation.Task.ContinueWith(task => registration.Dispose());
 
             Task.Factory.StartNew(() =>
             {
@@ -94,7 +96,9 @@ namespace Melvonor.Epm.Common
         {
             var sourceWithCancellation = new TaskCompletionSource<bool>();
 
-            token.Register(() => sourceWithCancellation.TrySetCanceled());
+            CancellationTokenRegistration registration = token.Register(() => sourceWithCancellation.TrySetCanceled());
+            // The registration is dropped once the task ends, so a long-lived token does not keep it.
+            sourceWithCancellation.Task.ContinueWith(task => registration.Dispose());
 
             Task.Factory.StartNew(() =>
             {

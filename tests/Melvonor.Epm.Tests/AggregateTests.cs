@@ -137,6 +137,10 @@ namespace Melvonor.Epm.Tests
             // The empty interval is interpolated between 10 at 5 s and 20 at 25 s.
             Check(Run(new TimeAverageEngine(Id, Details(3), false), TagType.Double, AverageValues),
                 (0, 10.625, Good), (10, 15, Good), (20, 19.375, Good));
+
+            // Only a bad value before the start: the first two intervals have no early bound.
+            Check(Run(new TimeAverageEngine(Id, Details(3), false), TagType.Double, V(-5, 1.0, Bad), V(25, 20.0)),
+                (0, null, NoData), (10, null, NoData), (20, 20, StatusCodes.UncertainCode));
         }
 
         [Fact]

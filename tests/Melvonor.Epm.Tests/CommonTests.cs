@@ -67,6 +67,8 @@ namespace Melvonor.Epm.Tests
             Assert.True(new EpmNodeEqualityComparerByNodeId().Equals(withId, copy));
             Assert.False(new EpmNodeEqualityComparerByNodeId().Equals(withId, temp));
             Assert.True(new EpmNodeEqualityComparerByBrowseName().Equals(withId, new EpmNode { BrowseName = "b" }));
+            Assert.Single(new HashSet<EpmNode>(new EpmNodeEqualityComparerByBrowseName()) { new EpmNode(), new EpmNode() });
+            Assert.Equal("NodeId=null;BrowseName=;DisplayName=;NodeClass=0;", new EpmNode().ToString());
 
             var reference = new EpmReference(new EpmNodeId(35), withId, temp, true);
             Assert.Equal(new EpmNodeId(500), reference.SourceNodeId);
@@ -81,6 +83,12 @@ namespace Melvonor.Epm.Tests
             Assert.Equal("42/Value", new EpmPropertyNodeId(new EpmNodeId(42), "Value").Identifier);
             Assert.Equal(new EpmPropertyNodeId(new EpmNodeId(42), "VALUE"), new EpmPropertyNodeId(new EpmNodeId(42), "value"));
             Assert.Equal("42/method:Start", new EpmMethodNodeId(new EpmNodeId(42), "Start").Identifier);
+            Assert.Single(new HashSet<EpmPropertyNodeId> { new EpmPropertyNodeId(new EpmNodeId(42), "VALUE"), new EpmPropertyNodeId(new EpmNodeId(42), "value") });
+            Assert.Single(new HashSet<EpmMethodNodeId> { new EpmMethodNodeId(new EpmNodeId(42), "START"), new EpmMethodNodeId(new EpmNodeId(42), "start") });
+            Assert.False(new EpmPropertyNodeId(new EpmNodeId(42), "Value").Equals("42/Value"));
+            Assert.False(new EpmMethodNodeId(new EpmNodeId(42), "Start").Equals(42));
+            Assert.True(new EpmMethodNodeId(new EpmNodeId(42), "Start") == "42/METHOD:start");
+            Assert.True(new EpmPropertyNodeId(new EpmNodeId(42), "Value") == "42/value");
 
             var browse = new EpmBrowseDescription(new EpmNodeId(7));
             Assert.Equal(EpmBrowseDirection.Forward, browse.BrowseDirection);
@@ -158,6 +166,7 @@ namespace Melvonor.Epm.Tests
             formatter.Serialize(stream, new PricedItem { Price = 19.95m });
             stream.Position = 0;
             Assert.Equal(19.95m, formatter.Deserialize<PricedItem>(stream).Price);
+            Assert.Throws<NotImplementedException>(() => formatter.Serialize(new MemoryStream(), new PricedItem { Sizes = new[] { 1, 2 } }));
         }
 
         [Fact]
@@ -176,6 +185,12 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(4L * 1024 * 1024 * 1024, MachineConfiguration.Deserialize(null).BufferLimit);
             Assert.Throws<ArgumentException>(() => new MachineConfiguration(-1, 30));
             Assert.Throws<ArgumentNullException>(() => DataContractXmlHelper.FromXml<GroupData>(null));
+
+            Assert.Contains("<PropertyId>7</PropertyId>", DataContractXmlHelper.ToXml(DataContractXmlHelper.FromXml<CustomTypePropertySourceData>(
+                DataContractXmlHelper.ToXml(new CustomTypePropertySourceData("Description", 7)))));
+            var database = new DatabaseConfigData();
+            DatabaseConfigData.Set(database, DatabaseConfigData.ServerNameMemberName, "db1");
+            Assert.Equal("db1", DataContractXmlHelper.FromXml<DatabaseConfigData>(DataContractXmlHelper.ToXml(database)).ServerName);
         }
 
         [Fact]
@@ -200,6 +215,22 @@ namespace Melvonor.Epm.Tests
             CollectorData.Set(collector, CollectorData.PublishingIntervalMemberName, 250);
             Assert.Equal(250, CollectorData.Get(collector, CollectorData.PublishingIntervalMemberName));
             Assert.Equal(collector, collector.Clone());
+
+            var backup = new BackupConfigData { Path = "b", TriggerId = new EpmNodeId(8) };
+            var backupCopy = new BackupConfigData();
+            foreach (string member in BackupConfigData.Members)
+            {
+                BackupConfigData.Set(backupCopy, member, BackupConfigData.Get(backup, member));
+            }
+            Assert.Equal(new EpmNodeId(8), backupCopy.TriggerId);
+            Assert.Equal(backup.GetHashCode(), backupCopy.GetHashCode());
+            var current = new CurrentArchiveData();
+            CurrentArchiveData.Set(current, CurrentArchiveData.EstimatedFinalSizeMemberName, 5);
+            Assert.Equal(current.GetHashCode(), current.Clone().GetHashCode());
+            var database = new DatabaseConfigData();
+            DatabaseConfigData.Set(database, DatabaseConfigData.DatabaseSizeMemberName, 100);
+            Assert.Equal(100.0, database.DatabaseSize);
+            Assert.Equal(database.GetHashCode(), database.Clone().GetHashCode());
         }
 
         [Fact]
@@ -218,6 +249,7 @@ namespace Melvonor.Epm.Tests
             manager.Results.Add((PropertyManagerError)2);
             Assert.Equal(manager.Results, RoundTrip(manager).Results);
             Assert.Equal("T1", RoundTrip(new EpmExtensionUnknownTagException("T1")).Tag);
+            Assert.Equal("EpmErrorTagNotFound", new EpmEngineException(EpmEngineError.EpmErrorTagNotFound).Message);
         }
 
         private static T RoundTrip<T>(T exception) where T : Exception
@@ -359,6 +391,8 @@ namespace Melvonor.Epm.Tests
         {
             [System.Runtime.Serialization.DataMember]
             public decimal Price { get; set; }
+            [System.Runtime.Serialization.DataMember]
+            public int[] Sizes { get; set; }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using Melvonor.Epm.Common;
@@ -95,6 +96,19 @@ namespace Melvonor.Epm.Tests
             Assert.False(new CsvValue("H", "1").TryGetValueAsBoolean(out b));
             Assert.True(new CsvValue("H", "2").TryGetValueAsDouble(out d) && d == 2);
             Assert.False(new CsvValue("H", " ").TryGetValueAsDouble(out d));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+                Assert.True(new CsvValue("H", "1.5").TryGetValueAsDouble(out d) && d == 1.5);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.True(new CsvValue("H", "v").Equals(new CsvValue("H", "v")));
+            Assert.False(new CsvValue("H", "v").Equals(null));
+            Assert.False(new CsvValue("H", "v").Equals("v"));
             Assert.True(new CsvValue("H", "Friday").TryGetValueAsEnum(out day) && day == DayOfWeek.Friday);
             Assert.False(new CsvValue("H", "Someday").TryGetValueAsEnum(out day));
             Assert.True(new CsvValue("H", "").TryGetValueAsEpmNodeId(out id) && id == EpmNodeId.Null);

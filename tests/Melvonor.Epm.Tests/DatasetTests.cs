@@ -94,6 +94,7 @@ namespace Melvonor.Epm.Tests
                 object clone = mode.Clone();
                 Assert.NotSame(mode, clone);
                 Assert.Equal(mode, clone);
+                Assert.Equal(mode.GetHashCode(), clone.GetHashCode());
                 ((DatasetMode)clone).Accept(visitor);
             }
             Assert.Equal(new[] { "Calculate", "Trend", "Raw", "Count" }, visitor.Visited);
@@ -274,6 +275,7 @@ namespace Melvonor.Epm.Tests
             query.SaveToResource(saved);
             QueryDataDB reloaded = QueryDataDB.LoadFromResource(saved);
             Assert.Equal(query.Fields[0], Assert.Single(reloaded.Fields));
+            Assert.Equal(query.Fields[0].GetHashCode(), reloaded.Fields[0].GetHashCode());
             Assert.Equal(new RecentPeriod(3, PeriodType.Hour), reloaded.QueryMode.ToDatasetPeriod());
             Assert.Equal(TimeSpan.FromMinutes(1), ((Version1.TrendMode)reloaded.QueryMode.ToDatasetMode()).SampleInterval);
 

@@ -69,6 +69,8 @@ namespace Melvonor.Epm.Tests
             // Exact types only; byte arrays element by element; the null-safe check uses Equals.
             Assert.False(DataValue.CompareValues(new DataValue(5), new DataValue(5L)));
             Assert.True(new DataValue(new byte[] { 1, 2 }).CompareValues(new DataValue(new byte[] { 1, 2 })));
+            Assert.True(DataValue.CompareValues(new DataValue(null), new DataValue(null)));
+            Assert.False(DataValue.CompareValues(new DataValue(null), new DataValue(3)));
             DateTime t = DateTime.UtcNow;
             Assert.True(DataValue.EqualsByQualityTimestampAndValue(new DataValue(t, 0u, 3), new DataValue(t.AddDays(1), t, 0u, 3)));
             Assert.False(DataValue.EqualsByQualityTimestampAndValue(new DataValue(t, 0u, 3), new DataValue(t, StatusCodes.BadCode, 3)));
@@ -147,7 +149,12 @@ namespace Melvonor.Epm.Tests
             Assert.Same(id, contract.Identity);
             Assert.Equal(t.AddSeconds(-1), contract.Timestamp);
             Assert.Equal(2, contract.Value.Value);
-            Assert.Equal(2, TagDataValueCollection.FromArray(new[] { contract, contract }).Count);
+            TagDataValue[] contracts = { contract, contract };
+            TagDataValueCollection fromArray = TagDataValueCollection.FromArray(contracts);
+            fromArray.Add(contract);
+            fromArray[0] = null;
+            Assert.Equal(3, fromArray.Count);
+            Assert.Same(contract, contracts[0]);
             Assert.Empty(TagDataValueCollection.FromArray(null));
         }
 

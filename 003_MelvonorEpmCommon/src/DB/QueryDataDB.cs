@@ -167,9 +167,8 @@ namespace Melvonor.Epm.Common.DB
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is per instance, while Equals compares values. Two fields that are equal
-            // may therefore hash differently in dictionaries and sets.
-            return base.GetHashCode();
+            // Hashes the identity and color that Equals compares, so equal fields hash alike.
+            return Identity.GetHashCode() ^ Color.GetHashCode();
         }
 
         /// <summary>

@@ -189,7 +189,7 @@ namespace Melvonor.Epm.Common.Queries
             QueryDataValue late = LateBound;
 
             // Both bounds need a value; without one the area can not be closed on both sides.
-            if (!(early.Value != null && late.Value != null))
+            if (!(early.Value.Value != null && late.Value.Value != null))
             {
                 Value.Value.Quality = StatusCodes.BadNoData;
                 Value.Value.Value = null;
