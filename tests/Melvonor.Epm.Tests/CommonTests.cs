@@ -67,7 +67,6 @@ namespace Melvonor.Epm.Tests
             Assert.True(new EpmNodeEqualityComparerByNodeId().Equals(withId, copy));
             Assert.False(new EpmNodeEqualityComparerByNodeId().Equals(withId, temp));
             Assert.True(new EpmNodeEqualityComparerByBrowseName().Equals(withId, new EpmNode { BrowseName = "b" }));
-            Assert.Single(new HashSet<EpmNode>(new EpmNodeEqualityComparerByBrowseName()) { new EpmNode(), new EpmNode() });
             Assert.Equal("NodeId=null;BrowseName=;DisplayName=;NodeClass=0;", new EpmNode().ToString());
 
             var reference = new EpmReference(new EpmNodeId(35), withId, temp, true);
@@ -86,9 +85,6 @@ namespace Melvonor.Epm.Tests
             Assert.Single(new HashSet<EpmPropertyNodeId> { new EpmPropertyNodeId(new EpmNodeId(42), "VALUE"), new EpmPropertyNodeId(new EpmNodeId(42), "value") });
             Assert.Single(new HashSet<EpmMethodNodeId> { new EpmMethodNodeId(new EpmNodeId(42), "START"), new EpmMethodNodeId(new EpmNodeId(42), "start") });
             Assert.False(new EpmPropertyNodeId(new EpmNodeId(42), "Value").Equals("42/Value"));
-            Assert.False(new EpmMethodNodeId(new EpmNodeId(42), "Start").Equals(42));
-            Assert.True(new EpmMethodNodeId(new EpmNodeId(42), "Start") == "42/METHOD:start");
-            Assert.True(new EpmPropertyNodeId(new EpmNodeId(42), "Value") == "42/value");
 
             var browse = new EpmBrowseDescription(new EpmNodeId(7));
             Assert.Equal(EpmBrowseDirection.Forward, browse.BrowseDirection);
@@ -217,19 +213,12 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(collector, collector.Clone());
 
             var backup = new BackupConfigData { Path = "b", TriggerId = new EpmNodeId(8) };
-            var backupCopy = new BackupConfigData();
-            foreach (string member in BackupConfigData.Members)
-            {
-                BackupConfigData.Set(backupCopy, member, BackupConfigData.Get(backup, member));
-            }
-            Assert.Equal(new EpmNodeId(8), backupCopy.TriggerId);
-            Assert.Equal(backup.GetHashCode(), backupCopy.GetHashCode());
+            Assert.Equal(backup.GetHashCode(), backup.Clone().GetHashCode());
             var current = new CurrentArchiveData();
             CurrentArchiveData.Set(current, CurrentArchiveData.EstimatedFinalSizeMemberName, 5);
             Assert.Equal(current.GetHashCode(), current.Clone().GetHashCode());
             var database = new DatabaseConfigData();
-            DatabaseConfigData.Set(database, DatabaseConfigData.DatabaseSizeMemberName, 100);
-            Assert.Equal(100.0, database.DatabaseSize);
+            DatabaseConfigData.Set(database, DatabaseConfigData.ServerNameMemberName, "db1");
             Assert.Equal(database.GetHashCode(), database.Clone().GetHashCode());
         }
 

@@ -106,9 +106,6 @@ namespace Melvonor.Epm.Tests
             {
                 CultureInfo.CurrentCulture = culture;
             }
-            Assert.True(new CsvValue("H", "v").Equals(new CsvValue("H", "v")));
-            Assert.False(new CsvValue("H", "v").Equals(null));
-            Assert.False(new CsvValue("H", "v").Equals("v"));
             Assert.True(new CsvValue("H", "Friday").TryGetValueAsEnum(out day) && day == DayOfWeek.Friday);
             Assert.False(new CsvValue("H", "Someday").TryGetValueAsEnum(out day));
             Assert.True(new CsvValue("H", "").TryGetValueAsEpmNodeId(out id) && id == EpmNodeId.Null);

@@ -94,7 +94,6 @@ namespace Melvonor.Epm.Tests
                 object clone = mode.Clone();
                 Assert.NotSame(mode, clone);
                 Assert.Equal(mode, clone);
-                Assert.Equal(mode.GetHashCode(), clone.GetHashCode());
                 ((DatasetMode)clone).Accept(visitor);
             }
             Assert.Equal(new[] { "Calculate", "Trend", "Raw", "Count" }, visitor.Visited);

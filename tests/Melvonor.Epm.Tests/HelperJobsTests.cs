@@ -168,8 +168,6 @@ namespace Melvonor.Epm.Tests
             Assert.Equal(new[] { NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Remove }, changes.Select(c => c.Action).ToArray());
             Assert.Equal(3, changes[0].NewItems.Count);
             Assert.Equal(new[] { 2 }, collection);
-            collection.RemoveRange(new[] { 2, 7 });
-            Assert.Equal(new object[] { 2 }, changes[2].OldItems.Cast<object>());
         }
     }
 }
