@@ -27,8 +27,7 @@ namespace BraleZa {
       System.Reflection.Assembly assembly = System.Reflection.Assembly.Load(manifest);
       // The "as" cast yields null, not an exception, when the type exists but does not implement
       // ILogger, so callers must check for null.
-      ILogger logger = assembly.CreateInstance("BraleZa.Logger", false, System.Reflection.BindingFlags.CreateInstance, null, null, null, null) as ILogger;
-      return logger;
+      return assembly.CreateInstance("BraleZa.Logger", false, System.Reflection.BindingFlags.CreateInstance, null, null, null, null) as ILogger;
     }
   }
 }
