@@ -16,9 +16,7 @@ namespace Melvonor.Epm.Common
                 bytes[i] = (byte)~bytes[i];
             }
 
-            Guid ret = new Guid(bytes);
-
-            return ret;
+            return new Guid(bytes);
         }
     }
 }

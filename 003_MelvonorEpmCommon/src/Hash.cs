@@ -19,8 +19,7 @@ namespace Melvonor.Epm.Common
                     mStream.Read(inputBytes, 0, inputBytes.Length);
                     using (HashAlgorithm hs = new MD5CryptoServiceProvider())
                     {
-                        Byte[] ret = hs.ComputeHash(inputBytes);
-                        return ret;
+                        return hs.ComputeHash(inputBytes);
                     }
                 }
             }
