@@ -73,11 +73,11 @@ namespace Melvonor.Epm.Common
         /// </returns>
         public override bool Equals(object obj)
         {
-            TimeInterval object1 = obj as TimeInterval;
-            if (object1 != null)
+            TimeInterval other = obj as TimeInterval;
+            if (other != null)
             {
                 // Start and end are compared by ticks.
-                return StartTime == object1.StartTime && EndTime == object1.EndTime;
+                return StartTime == other.StartTime && EndTime == other.EndTime;
             }
             
             return base.Equals(obj);

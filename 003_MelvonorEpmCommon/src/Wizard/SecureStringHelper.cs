@@ -150,12 +150,10 @@ namespace Melvonor.Epm.Common.Wizard
         /// </returns>
         public static bool Compare(SecureString firstSecure, SecureString secondSecure)
         {
-            // The variable names are swapped relative to their arguments, which does not matter
-            // for equality. Both secrets are decoded to plain strings, and two nulls compare
-            // equal.
-            string second = DecodeSecureString(firstSecure);
-            string first = DecodeSecureString(secondSecure);
-            return second == first;
+            // Both secrets are decoded to plain strings, and two nulls compare equal.
+            string first = DecodeSecureString(firstSecure);
+            string second = DecodeSecureString(secondSecure);
+            return first == second;
         }
     }
 }
