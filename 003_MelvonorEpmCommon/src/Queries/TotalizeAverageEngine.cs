@@ -197,8 +197,8 @@ namespace Melvonor.Epm.Common.Queries
             }
 
             double total = 0d;
-            double answer0 = 0d;
-            double answer1 = 0d;
+            double startValue = 0d;
+            double endValue = 0d;
             double deltaT = 0d;
 
             // Uncertain bounds make the result uncertain; with good bounds the final quality comes
@@ -206,25 +206,25 @@ namespace Melvonor.Epm.Common.Queries
             StatusCode intervalQuality = StatusCode.IsGood(early.Value.Quality) && StatusCode.IsGood(late.Value.Quality) ? StatusCodes.GoodCode : StatusCodes.UncertainCode;
             QueryDataValue last = early;
 
-            foreach (QueryDataValue result in m_values)
+            foreach (QueryDataValue point in m_values)
             {
-                answer0 = Convert.ToDouble(last.Value.Value, CultureInfo.InvariantCulture);
-                answer1 = Convert.ToDouble(result.Value.Value, CultureInfo.InvariantCulture);
-                deltaT = (result.Value.SourceTimestamp - last.Value.SourceTimestamp).TotalMilliseconds;
+                startValue = Convert.ToDouble(last.Value.Value, CultureInfo.InvariantCulture);
+                endValue = Convert.ToDouble(point.Value.Value, CultureInfo.InvariantCulture);
+                deltaT = (point.Value.SourceTimestamp - last.Value.SourceTimestamp).TotalMilliseconds;
 
                 // Example with deltaT in milliseconds: 1000 ms between the values 2 and 4 gives
                 // 2000 when stepped and 3000 when linear. The total is a sum of value times
                 // milliseconds, not an average.
-                total += m_stepped ? deltaT * answer0 : deltaT * (answer1 + answer0) / 2d;
-                last = result;
+                total += m_stepped ? deltaT * startValue : deltaT * (endValue + startValue) / 2d;
+                last = point;
             }
 
             // This closes the area from the last good point to the late bound at NextTimestamp.
-            answer0 = Convert.ToDouble(last.Value.Value, CultureInfo.InvariantCulture);
-            answer1 = Convert.ToDouble(late.Value.Value, CultureInfo.InvariantCulture);
+            startValue = Convert.ToDouble(last.Value.Value, CultureInfo.InvariantCulture);
+            endValue = Convert.ToDouble(late.Value.Value, CultureInfo.InvariantCulture);
             deltaT = (late.Value.SourceTimestamp - last.Value.SourceTimestamp).TotalMilliseconds;
 
-            total += m_stepped ? deltaT * answer0 : deltaT * (answer1 + answer0) / 2d;
+            total += m_stepped ? deltaT * startValue : deltaT * (endValue + startValue) / 2d;
 
             // IntervalQuality is applied only when both bounds are good, so a bad point inside the
             // interval downgrades the result to uncertain.
