@@ -83,9 +83,9 @@ namespace Melvonor.Epm.Common.Queries
         }
       }
 
-      foreach (var newValue in FindNextTimestamp(End))
+      foreach (var result in FindNextTimestamp(End))
       {
-        yield return newValue;
+        yield return result;
       }
 
       IsFinished = true;
