@@ -59,7 +59,7 @@ namespace Melvonor.Epm.Common.Queries
 
             // The result is bad if any value was bad, or if there is neither a start bound nor any
             // value.
-            if ((!this.HaveStartBoundingValue && !m_total.HasValue) || m_hasBadValue)
+            if ((!HaveStartBoundingValue && !m_total.HasValue) || m_hasBadValue)
             {
                 Value.Value.Value = null;
                 Value.Value.Quality = StatusCodes.BadCode;
@@ -67,7 +67,7 @@ namespace Melvonor.Epm.Common.Queries
             else if (!m_total.HasValue)
             {
                 // With no values, the total is zero only when a good end bound exists.
-                if(!this.HaveEndBoundingValue || IsBadNumericValue(m_lastValue))
+                if(!HaveEndBoundingValue || IsBadNumericValue(m_lastValue))
                 {
                     Value.Value.Value = null;
                     Value.Value.Quality = StatusCodes.BadCode; 
