@@ -29,9 +29,9 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             using (var memoryStream = new MemoryStream(value))
             {
-                using (var encoder = new BinaryDecoder(memoryStream))
+                using (var decoder = new BinaryDecoder(memoryStream))
                 {
-                    return encoder.ReadVariant();
+                    return decoder.ReadVariant();
                 }
             }
         }
