@@ -64,7 +64,7 @@ namespace Melvonor.Epm.Common
             }
             // AllowMultiple is false, so at most one attribute exists. Inherited attributes are
             // not read.
-            var attribute = attributes[0] as LocalizableKeyAttribute;
+            var attribute = attributes[0];
             key = attribute.LocalizableKey;
             return true;
         }

@@ -525,7 +525,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             // The comparison is by value, so any Numeric32 identifier with value 0 in namespace 0
             // counts as null, not only the Null instance.
-            return nodeId == (NodeIdentifier)null || nodeId == Null;
+            return nodeId == null || nodeId == Null;
         }
 
         public bool Equals(NodeIdentifier other)

@@ -42,7 +42,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             // This calls operator ==, which handles null with reference checks before calling
             // Equals, so it does not recurse.
-            if (other == (QualifiedName)null)
+            if (other == null)
             {
                 return false;
             }
