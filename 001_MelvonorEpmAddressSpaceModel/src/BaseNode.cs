@@ -133,15 +133,13 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             CheckDisposed();
 
-            NodeMetadata metadata = new NodeMetadata(NodeId)
+            return new NodeMetadata(NodeId)
             {
                 DisplayName = new LocalizedText() { Text = DisplayName },
                 BrowseName = BrowseName,
                 NodeClass = NodeClass,
                 EventNotifier = EventNotifier
             };
-
-            return metadata;
         }
 
         /// <summary>
@@ -173,11 +171,9 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             get
             {
-                uint mask = 0;
                 // Each mask starts at zero, so no attribute is writable unless an override sets
                 // bits.
-                mask = OnWriteMask(mask);
-                return mask;
+                return OnWriteMask(0);
             }
         }
 
@@ -188,9 +184,7 @@ namespace Melvonor.Epm.AddressSpaceModel
         {
             get
             {
-                uint mask = 0;
-                mask = OnUserWriteMask(mask);
-                return mask;
+                return OnUserWriteMask(0);
             }
         }
 
