@@ -191,12 +191,12 @@ namespace Melvonor.Epm.Common
             {
                 case PathMemberName: data.Path = (string)value; break;
                 case BaseNameMemberName: data.BaseName = (string)value; break;
-                case InitialSizeMemberName: data.InitialSize = (Int32)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
-                case MaxSizeMemberName: data.MaxSize = (Int32)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
+                case InitialSizeMemberName: data.InitialSize = Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
+                case MaxSizeMemberName: data.MaxSize = Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
                 case GrowthTypeMemberName: data.GrowthType = (GrowthType)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
-                case GrowthCountMemberName: data.GrowthCount = (Int16)Convert.ToInt16(value, CultureInfo.InvariantCulture); break;
+                case GrowthCountMemberName: data.GrowthCount = Convert.ToInt16(value, CultureInfo.InvariantCulture); break;
                 case PeriodTypeMemberName: data.PeriodType = (ArchivePeriodType)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
-                case PeriodCountMemberName: data.PeriodCount = (Int16)Convert.ToInt16(value, CultureInfo.InvariantCulture); break;
+                case PeriodCountMemberName: data.PeriodCount = Convert.ToInt16(value, CultureInfo.InvariantCulture); break;
                 case AutoCleanupEnabledMemberName: data.AutoCleanupEnabled = Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
                 case AutoCleanupValueMemberName: data.AutoCleanupValue = Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
                 case AutoCleanupPeriodMemberName: data.AutoCleanupPeriod = (AutoCleanupPeriodType)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;

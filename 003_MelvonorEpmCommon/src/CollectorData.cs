@@ -215,14 +215,14 @@ namespace Melvonor.Epm.Common
                 case NameMemberName: data.Name = (string)value; break;
                 case DescriptionMemberName: data.Description = (string)value; break;
                 case CollectorTypeMemberName: data.CollectorType = (string)value; break;
-                case EnabledMemberName: data.Enabled = (bool)Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
-                case PrimaryMachineIdMemberName: data.PrimaryMachineId = new EpmNodeId((Int32)Convert.ToInt32(value, CultureInfo.InvariantCulture)); break;
-                case SecondaryMachineIdMemberName: data.SecondaryMachineId = new EpmNodeId((Int32)Convert.ToInt32(value, CultureInfo.InvariantCulture)); break;
-                case UseMachineTimeMemberName: data.UseMachineTime = (bool)Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
+                case EnabledMemberName: data.Enabled = Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
+                case PrimaryMachineIdMemberName: data.PrimaryMachineId = new EpmNodeId(Convert.ToInt32(value, CultureInfo.InvariantCulture)); break;
+                case SecondaryMachineIdMemberName: data.SecondaryMachineId = new EpmNodeId(Convert.ToInt32(value, CultureInfo.InvariantCulture)); break;
+                case UseMachineTimeMemberName: data.UseMachineTime = Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
                 case XmlConfigMemberName: data.XmlConfiguration = (string)value; break;
-                case EnabledStorageMemberName: data.EnableStorage = (bool)Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
-                case PublishingIntervalMemberName: data.PublishingInterval = (int)Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
-                case IsSourceUtcMemberName: data.IsSourceUtc = (bool)Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
+                case EnabledStorageMemberName: data.EnableStorage = Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
+                case PublishingIntervalMemberName: data.PublishingInterval = Convert.ToInt32(value, CultureInfo.InvariantCulture); break;
+                case IsSourceUtcMemberName: data.IsSourceUtc = Convert.ToBoolean(value, CultureInfo.InvariantCulture); break;
                 default: throw new ArgumentException("Invalid member identification");
             }
         }
