@@ -177,14 +177,13 @@ namespace Melvonor.Epm.Common
 
         public object Clone()
         {
-            BackupConfigData ret = new BackupConfigData
+            return new BackupConfigData
             {
                 Path = Path,
                 InsertDataFiles = InsertDataFiles,
                 EnableScheduler = EnableScheduler,
                 TriggerId = TriggerId
             };
-            return ret;
         }
 
         #endregion

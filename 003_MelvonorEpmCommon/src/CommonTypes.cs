@@ -102,12 +102,11 @@ namespace Melvonor.Epm.Common
                 // the DatasetField constructor takes.
                 var datasetMode = queryData.QueryMode.ToDatasetMode().ToDatasetMode();
 
-                DatasetData value = new DatasetData()
+                return new DatasetData()
                 {
                     m_datasetPeriod = queryData.QueryMode.ToDatasetPeriod(),
                     m_fields = queryData.Fields.Select(df => new DatasetField(df.Identity, datasetMode)).ToList(),
                 };
-                return value;
             }
         }
 

@@ -147,9 +147,7 @@ namespace Melvonor.Epm.Common
 
         public object Clone()
         {
-            DailyFrequency clone = new DailyFrequency() { m_endTime = m_endTime, m_frequencyCount = m_frequencyCount, m_frequencyUnit = m_frequencyUnit, m_occurrenceType = m_occurrenceType, m_startTime = m_startTime, m_time = m_time };
-
-            return clone;
+            return new DailyFrequency() { m_endTime = m_endTime, m_frequencyCount = m_frequencyCount, m_frequencyUnit = m_frequencyUnit, m_occurrenceType = m_occurrenceType, m_startTime = m_startTime, m_time = m_time };
         }
 
         #endregion
