@@ -194,13 +194,13 @@ namespace Melvonor.Epm.Common
         /// </returns>
         public override bool Equals(object obj)
         {
-            CalculateMode object1 = obj as CalculateMode;
+            CalculateMode other = obj as CalculateMode;
 
             // Two values are equal when their interval and type match; otherwise the result falls
             // back to reference equality.
-            if ((object1 != null) &&
-                (object1.SampleInterval == SampleInterval) &&
-                (object1.CalculateType == CalculateType))
+            if ((other != null) &&
+                (other.SampleInterval == SampleInterval) &&
+                (other.CalculateType == CalculateType))
             {
                 return true;
             }
@@ -381,10 +381,10 @@ namespace Melvonor.Epm.Common
         /// </returns>
         public override bool Equals(object obj)
         {
-            TrendMode object1 = obj as TrendMode;
-            if (object1 != null)
+            TrendMode other = obj as TrendMode;
+            if (other != null)
             {
-                if (object1.SampleInterval == SampleInterval)
+                if (other.SampleInterval == SampleInterval)
                 {
                     return true;
                 }
@@ -706,10 +706,10 @@ namespace Melvonor.Epm.Common
         /// </returns>
         public override bool Equals(object obj)
         {
-            RawByPeriod object1 = obj as RawByPeriod;
+            RawByPeriod other = obj as RawByPeriod;
 
-            if ((object1 != null) &&
-                (object1.BoundValues == BoundValues))
+            if ((other != null) &&
+                (other.BoundValues == BoundValues))
             {
                 return true;
             }
