@@ -293,7 +293,7 @@ namespace Melvonor.Epm.Common
         /// Constructor.
         /// </summary>
         public TrendMode()
-            : this(new TimeSpan(0, 0, 10))
+            : this(DefaultTimeSpan)
         {
         }
 
