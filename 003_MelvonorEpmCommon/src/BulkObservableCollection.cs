@@ -115,7 +115,7 @@ namespace Melvonor.Epm.Common
     {
       // An empty collection raises nothing, but a non-empty one raises the notice even when the
       // item is not in it.
-      if (this.Count < 1)
+      if (Count < 1)
         return;
 
       // The same item is passed as both old and new so that bound views refresh it in place.
