@@ -56,7 +56,7 @@ namespace Melvonor.Epm.Common
 			NodeClassMask = 0;
 			// 63 is the six lowest bits set (1+2+4+8+16+32), so every flag of the result mask that
 			// fits in those bits is requested.
-			ResultMask = 63;
+			ResultMask = (int)EpmBrowseResultMasks.All;
 
 		}
 
