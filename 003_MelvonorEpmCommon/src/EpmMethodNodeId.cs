@@ -147,10 +147,10 @@ namespace Melvonor.Epm.Common
                 throw new ArgumentException("obj must be of type EpmMethodNodeId");
             }
 
-            EpmMethodNodeId const_obj = (EpmMethodNodeId)obj;
+            EpmMethodNodeId other = (EpmMethodNodeId)obj;
             // Ordering is by the full identifier, so ids sort first by parent identifier text and
             // then by method name, ignoring case.
-            return string.Compare(Identifier, const_obj.Identifier, StringComparison.OrdinalIgnoreCase);
+            return string.Compare(Identifier, other.Identifier, StringComparison.OrdinalIgnoreCase);
         }
 
         #endregion

@@ -141,9 +141,9 @@ namespace Melvonor.Epm.Common
                 throw new ArgumentException("obj must be of type EpmNodeIdProperty");
             }
 
-            EpmPropertyNodeId const_obj = (EpmPropertyNodeId)obj;
+            EpmPropertyNodeId other = (EpmPropertyNodeId)obj;
             // Ordering is by the full identifier text, ignoring case.
-            return string.Compare(Identifier, const_obj.Identifier, StringComparison.OrdinalIgnoreCase);
+            return string.Compare(Identifier, other.Identifier, StringComparison.OrdinalIgnoreCase);
         }
 
         #endregion
