@@ -96,8 +96,8 @@ namespace Melvonor.Epm.Common
 
         for(int i = 0; i < count; i++)
         {
-          object param = Deserialize(argumentsTypes[0], stream);
-          list.Add(param);
+          object item = Deserialize(argumentsTypes[0], stream);
+          list.Add(item);
         }
 
         return list;
@@ -260,9 +260,9 @@ namespace Melvonor.Epm.Common
         writer.Write(0);
 
         int count = 0;
-        foreach (object i in items)
+        foreach (object item in items)
         {
-          Serialize(stream, i);
+          Serialize(stream, item);
           ++count;
         }
         long nextPos = stream.Position;
