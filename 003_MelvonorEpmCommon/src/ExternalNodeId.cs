@@ -77,13 +77,13 @@ namespace Melvonor.Epm.Common
 
         public override bool Equals(object obj)
         {
-            ExternalNodeId p = obj as ExternalNodeId;
+            ExternalNodeId other = obj as ExternalNodeId;
             // The object cast makes this a reference check rather than a call to the overloaded
             // operator.
-            if ((object)p == null)
+            if ((object)other == null)
                 return false;
 
-            return this == p;
+            return this == other;
         }
 
         public bool Equals(ExternalNodeId other)
