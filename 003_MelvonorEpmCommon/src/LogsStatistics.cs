@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ValueType = System.ValueTuple<object, string>;
+using ValueAndUnit = System.ValueTuple<object, string>;
 
 namespace Melvonor.Epm.Common
 {
@@ -15,16 +15,16 @@ namespace Melvonor.Epm.Common
         /// </summary>
         public LogsStatistics Add(string name, object value, string unity = "")
         {
-            m_mapValues[name] = new ValueType(value, unity);
+            m_mapValues[name] = new ValueAndUnit(value, unity);
             return this;
         }
 
-        readonly Dictionary<string, ValueType> m_mapValues = new Dictionary<string, ValueType>();
+        readonly Dictionary<string, ValueAndUnit> m_mapValues = new Dictionary<string, ValueAndUnit>();
 
         public override string ToString()
         {
             StringBuilder sbRet = new StringBuilder();
-            foreach (KeyValuePair<string, ValueType> kvpValue in m_mapValues)
+            foreach (KeyValuePair<string, ValueAndUnit> kvpValue in m_mapValues)
             {
                 if (sbRet.Length > 0)
                 {
